@@ -1,0 +1,12 @@
+namespace QuariVia.Controls {
+
+    public partial class AdminMenuControl {
+        protected global::System.Web.UI.UpdatePanel upMenu;
+        protected global::System.Web.UI.WebControls.DropDownList drpLanguage;
+        protected global::System.Web.UI.WebControls.XmlDataSource XmlDataSource1;
+        protected global::System.Web.UI.WebControls.Button btnBackToMeetingManagement;
+        protected global::System.Web.UI.WebControls.TreeView tvMenu;
+        protected global::System.Web.UI.WebControls.XmlDataSource xdsMenu;
+        protected global::System.Web.UI.WebControls.Button btnExit;
+    }
+}

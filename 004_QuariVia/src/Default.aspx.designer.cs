@@ -1,0 +1,7 @@
+namespace QuariVia
+{
+    public partial class Default
+    {
+        protected global::QuariVia.Controls.MeetingListControl MeetingListControl1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuariVia.Department
+{
+    public partial class AddDepartment
+    {
+        protected global::QuariVia.Controls.AddDepartmentControl AddDepartmentControl1;
+    }
+}

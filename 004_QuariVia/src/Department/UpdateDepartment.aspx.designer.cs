@@ -1,0 +1,7 @@
+namespace QuariVia.Department
+{
+    public partial class UpdateDepartment
+    {
+        protected global::QuariVia.Controls.UpdateDepartmentControl UpdateDepartmentControl1;
+    }
+}

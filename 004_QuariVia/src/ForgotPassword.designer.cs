@@ -1,0 +1,7 @@
+namespace QuariVia
+{
+    public partial class ForgotPassword
+    {
+        protected global::QuariVia.Controls.ForgotPasswordControl ForgotPasswordControl1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuariVia
+{
+	public partial class Help
+	{
+		protected global::QuariVia.Controls.HelpControl HelpControl1;
+	}
+}

@@ -1,0 +1,7 @@
+namespace QuariVia.Meeting
+{
+	public partial class AboveLimited
+	{
+		protected global::QuariVia.Controls.LimitedAmountControl LimitedAmountControl1;
+	}
+}

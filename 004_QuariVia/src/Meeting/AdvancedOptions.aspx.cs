@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace QuariVia.Meeting
+{
+    public class AdvancedSettings : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+        protected QuariVia.Controls.AdvancedOptionsControl AdvancedOptionsControl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QuariVia.Meeting
+{
+    public partial class CheckActiveXInstall
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.Timer timerOneSecond;
+    }
+}

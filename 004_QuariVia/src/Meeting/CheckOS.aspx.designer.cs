@@ -1,0 +1,7 @@
+namespace QuariVia.Meeting
+{
+    public partial class CheckOS
+    {
+        protected global::QuariVia.Controls.CheckOSControl CheckOSControl1;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+namespace QuariVia.Meeting
+{
+    /// <summary>
+    /// Host page for EditMeetingParametersControl. All behaviour lives in the control, so Page_Load
+    /// is empty.
+    /// </summary>
+    public class EditMeetingParameters : System.Web.UI.Page
+    {
+        protected HtmlHead Head1;
+        protected HtmlForm form1;
+        protected QuariVia.Controls.EditMeetingParametersControl EditMeetingParametersControl1;
+        protected void Page_Load(Object sender, EventArgs e)
+        {
+
+        }
+    }
+}

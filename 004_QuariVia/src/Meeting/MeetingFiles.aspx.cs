@@ -1,0 +1,13 @@
+using System;
+namespace QuariVia.Meeting
+{
+	public partial class MeetingFiles : System.Web.UI.Page
+	{
+
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using BLL;
+using Model;
+using QuariVia.Controls;
+
+namespace QuariVia.Meeting
+{
+    public class MeetingManage : System.Web.UI.Page
+    {
+        protected MeetingManageControl MeetingManageControl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

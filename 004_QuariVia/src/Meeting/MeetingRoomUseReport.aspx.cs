@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace QuariVia.Meeting
+{
+    public class MeetingRoomUseReport : System.Web.UI.Page
+    {
+        protected QuariVia.Controls.MeetingRoomUseReportControl MeetingRoomUseReportControl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using QuariVia.Controls;
+
+namespace QuariVia.Meeting
+{
+    public class MyReports : System.Web.UI.Page
+    {
+        protected MyReportsControl MyReportsControl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuariVia.Meeting
+{
+    public partial class MyUseReport
+    {
+        protected global::QuariVia.Controls.UseReportControl UseReportControl1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuariVia.Meeting
+{
+    public partial class SelectUserForStat
+    {
+        protected global::QuariVia.Controls.SelectUserForStatControl SelectUserForStatControl1;
+    }
+}

@@ -1,0 +1,5 @@
+namespace QuariVia.Meeting {
+    public partial class ShowInfo {
+        protected global::QuariVia.Controls.MeetingInfoControl MeetingInfoControl1;
+    }
+}

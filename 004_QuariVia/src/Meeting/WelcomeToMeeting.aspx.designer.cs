@@ -1,0 +1,5 @@
+namespace QuariVia.Meeting {
+    public partial class WelcomeToMeeting {
+        protected global::QuariVia.Controls.WelcomeControl WelcomeControl1;
+    }
+}

@@ -1,0 +1,5 @@
+namespace QuariVia.Replay {
+    public partial class MeetingReplay {
+        protected global::QuariVia.Controls.MeetingReplayListControl MeetingReplayListControl1;
+    }
+}

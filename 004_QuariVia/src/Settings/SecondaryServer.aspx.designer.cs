@@ -1,0 +1,11 @@
+namespace QuariVia.Settings
+{
+    public partial class SecondaryServer
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::QuariVia.Controls.SecondaryServerControl SecondaryServerControl1;
+    }
+}

@@ -1,0 +1,5 @@
+namespace QuariVia.Settings {
+    public partial class SystemSettings {
+        protected global::QuariVia.Controls.ServerSettingsControl ServerSettingsControl1;
+    }
+}

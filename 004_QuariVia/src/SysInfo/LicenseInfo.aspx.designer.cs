@@ -1,0 +1,5 @@
+namespace QuariVia.SysInfo {
+    public partial class LicenseInfo {
+        protected global::QuariVia.Controls.LicenseInfoControl LicenseInfoControl1;
+    }
+}

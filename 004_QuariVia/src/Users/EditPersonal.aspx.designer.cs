@@ -1,0 +1,7 @@
+namespace QuariVia.Users
+{
+    public partial class EditPersonal
+    {
+        protected global::QuariVia.Controls.EditPersonalInfoControl EditPersonalInfoControl1;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using BLL;
+using Model;
+using SuperVComponents;
+using QuariVia.Controls;
+
+namespace QuariVia.Users
+{
+    public class Group : System.Web.UI.Page
+    {
+        protected GroupListControl GroupListControl1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

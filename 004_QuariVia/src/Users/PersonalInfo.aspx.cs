@@ -1,0 +1,13 @@
+using System;
+
+namespace QuariVia.Users
+{
+	public partial class PersonalInfo : System.Web.UI.Page
+	{
+
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace QuariVia.Users
+{
+	public partial class PersonalInfo
+	{
+		protected global::QuariVia.Controls.PersonalControl PersonalControl1;
+	}
+}

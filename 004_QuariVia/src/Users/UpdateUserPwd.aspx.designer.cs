@@ -1,0 +1,7 @@
+namespace QuariVia.Users
+{
+    public partial class UpdateUserPwd
+    {
+        protected global::QuariVia.Controls.UpdateUserPwdControl UpdateUserPwdControl1;
+    }
+}
