@@ -22,7 +22,7 @@ namespace DAL
         public static int GetRecordCount(NHibernate.ISession session, string tableName, string where)
         {
             int rs = 0;
-            string tempSql = "Select Count(*) From [" + tableName + "]";
+            string tempSql = "Select Count(*) From " + tableName;
             if (!string.IsNullOrEmpty(where) && where != "")
             {
                 tempSql += " Where " + where;
@@ -31,11 +31,10 @@ namespace DAL
             using (session)
             {
                 IDbConnection myConn = session.Connection;
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = (OleDbConnection)myConn;
+                IDbCommand cmd = myConn.CreateCommand();
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = tempSql;
-                OleDbDataReader mySQL = cmd.ExecuteReader();
+                IDataReader mySQL = cmd.ExecuteReader();
                 if (mySQL.Read())
                     rs = Convert.ToInt32(mySQL[0]);
             }
@@ -48,8 +47,7 @@ namespace DAL
             using (session)
             {
                 IDbConnection myConn = session.Connection;
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = (OleDbConnection)myConn;
+                IDbCommand cmd = myConn.CreateCommand();
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = cmdText;
                 int ret = cmd.ExecuteNonQuery();

@@ -27,7 +27,7 @@ namespace DAL
             ISessionFactoryImplementor factory = (ISessionFactoryImplementor)cfg.BuildSessionFactory();
             IDbCommand command = factory.ConnectionProvider.Driver.CreateConnection().CreateCommand();
             command.CommandText = query;
-            IDbConnection connection = factory.OpenConnection();
+            IDbConnection connection = factory.ConnectionProvider.GetConnection();
             try
             {
                 command.Connection = connection;
@@ -43,7 +43,7 @@ namespace DAL
             }
             finally
             {
-                factory.CloseConnection(connection);
+                factory.ConnectionProvider.CloseConnection((System.Data.Common.DbConnection)connection);
             }
             return retVal;            
         }
@@ -60,7 +60,7 @@ namespace DAL
             ISessionFactoryImplementor factory = (ISessionFactoryImplementor)cfg.BuildSessionFactory();           
             IDbCommand command =factory.ConnectionProvider.Driver.CreateConnection().CreateCommand();
             command.CommandText = query;
-            IDbConnection connection = factory.OpenConnection();
+            IDbConnection connection = factory.ConnectionProvider.GetConnection();
             try
             {
                 command.Connection = connection;
@@ -77,7 +77,7 @@ namespace DAL
             }
             finally
             {
-                factory.CloseConnection(connection);
+                factory.ConnectionProvider.CloseConnection((System.Data.Common.DbConnection)connection);
             }
             return retList;
         }
@@ -90,7 +90,7 @@ namespace DAL
             ISessionFactoryImplementor factory = (ISessionFactoryImplementor)cfg.BuildSessionFactory();
             IDbCommand command = factory.ConnectionProvider.Driver.CreateConnection().CreateCommand();
             command.CommandText = query;
-            IDbConnection connection = factory.OpenConnection();
+            IDbConnection connection = factory.ConnectionProvider.GetConnection();
             try
             {
                 command.Connection = connection;
@@ -98,7 +98,7 @@ namespace DAL
             }
             finally
             {
-                factory.CloseConnection(connection);
+                factory.ConnectionProvider.CloseConnection((System.Data.Common.DbConnection)connection);
             }
         }
 
@@ -124,7 +124,7 @@ namespace DAL
                     command.Parameters.Add(param);
                 }
             }
-            IDbConnection connection = factory.OpenConnection();
+            IDbConnection connection = factory.ConnectionProvider.GetConnection();
             try
             {
                 command.Connection = connection;
@@ -132,7 +132,7 @@ namespace DAL
             }
             finally
             {
-                factory.CloseConnection(connection);
+                factory.ConnectionProvider.CloseConnection((System.Data.Common.DbConnection)connection);
             }
         }
         #endregion
@@ -156,7 +156,7 @@ namespace DAL
                     command.Parameters.Add(param);
                 }
             }
-            IDbConnection connection = factory.OpenConnection();
+            IDbConnection connection = factory.ConnectionProvider.GetConnection();
             try
             {
                 command.Connection = connection;
@@ -173,7 +173,7 @@ namespace DAL
             }
             finally
             {
-                factory.CloseConnection(connection);
+                factory.ConnectionProvider.CloseConnection((System.Data.Common.DbConnection)connection);
             }
             return retList;
         }
