@@ -114,7 +114,7 @@ namespace BLL
         {
             // Uses ExecuteNonQuery, unlike the queries above, which read the Count of the
             // ExecuteSQL result.
-            this.dal.ExecuteNonQuery("delete Congauth where roomid = '" + Escape(meetingId) + "' and nodename = '" + Escape(secondaryServerName) + "'");
+            this.dal.ExecuteNonQuery("delete from Congauth where roomid = '" + Escape(meetingId) + "' and nodename = '" + Escape(secondaryServerName) + "'");
         }
 
         /// <summary>

@@ -251,10 +251,10 @@ namespace BLL
         /// <param name="fileLength"></param>
         public void UpdateCoverFile(int meetingId, string userName, string fileName, string fileLength)
         {
-            // The upload time is written as DateTime.Now in the server's current culture format,
-            // so the database must accept that text as a date.
+            // The upload time is written as DateTime.Now in yyyy-MM-dd HH:mm:ss, the text the
+            // database reads as a date in any culture.
             this.dal.ExecuteNonQuery("update Files set FileLength = '" + EscapeSql(fileLength) + "'," +
-                "UploadTime = '" + DateTime.Now + "' where FileName = '" + EscapeSql(fileName) + "' and UserName = '"+EscapeSql(userName)+"' and MeetingID = " + meetingId + "");
+                "UploadTime = '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where FileName = '" + EscapeSql(fileName) + "' and UserName = '"+EscapeSql(userName)+"' and MeetingID = " + meetingId + "");
 
         }
     }

@@ -359,7 +359,7 @@ namespace BLL
         /// <param name="endTimeTemp"></param>
         public void ExecuteSQLUpdateDefaultMeeting(DateTime startTimeTemp, DateTime endTimeTemp)
         {
-            dal.ExecuteSQL("update MeetingRoom set BeginTime = '" + startTimeTemp + "',EndTime = '" + endTimeTemp + "', Flag = 0,ChangeFlag = 1 where MeetingName = 'Default' and MeetingType = '9' and (Flag=0 or Flag=1) and ChangeFlag <> 2");
+            dal.ExecuteSQL("update MeetingRoom set BeginTime = '" + startTimeTemp.ToString("yyyy-MM-dd HH:mm:ss") + "',EndTime = '" + endTimeTemp.ToString("yyyy-MM-dd HH:mm:ss") + "', Flag = 0,ChangeFlag = 1 where MeetingName = 'Default' and MeetingType = '9' and (Flag=0 or Flag=1) and ChangeFlag <> 2");
         }
         #endregion
 
@@ -436,7 +436,7 @@ namespace BLL
             }
             else
             {
-                where += " and (BeginTime >= '" + EscapeSql(date) + "' and BeginTime <= '" + DateTime.Parse(date).AddDays(1) + "') ";
+                where += " and (BeginTime >= '" + EscapeSql(date) + "' and BeginTime <= '" + DateTime.Parse(date).AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") + "') ";
             }
 
             if (dateFrom != "" & dateTo == "" & dateFrom != null & dateTo != null)

@@ -34,7 +34,7 @@ namespace BLL
         }
         public void DeleteHistoryMeetingTemp()
         {
-            dal.ExecuteNonQuery("delete from MeetingTemp where AddTime < '"+System.DateTime.Now.AddDays(-1)+"'");
+            dal.ExecuteNonQuery("delete from MeetingTemp where AddTime < '"+System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss")+"'");
         }
 		public MeetingTemp GetById(string tempId)
 		{

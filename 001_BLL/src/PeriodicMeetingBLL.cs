@@ -99,7 +99,7 @@ namespace BLL
         /// </summary>
         public void DeleteHistoryPeriodicSettings()
         {
-            dal.ExecuteSQL("delete from PeriodicMeeting where NextStartTime < '" + System.DateTime.Now.AddDays(-1) + "' and Flag = 0");
+            dal.ExecuteSQL("delete from PeriodicMeeting where NextStartTime < '" + System.DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss") + "' and Flag = 0");
         }
         /// <summary>
         /// 检查传入的会议id 是否为周期会议

@@ -43,7 +43,7 @@ namespace BLL
         }
         public void DeleteByMeetingId(int meetingId)
         {
-            dal.ExecuteSQL("delete Program where MeetingID = " + meetingId + "");
+            dal.ExecuteSQL("delete from Program where MeetingID = " + meetingId + "");
   
         }
         public System.Collections.IList GetProgramList(int roomId, string recorderName)

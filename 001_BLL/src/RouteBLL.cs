@@ -60,7 +60,7 @@ namespace BLL
         }
         public void DeleteHistoryData()
         {
-            dal.ExecuteSQL("delete from Route where AddTime < '" + System.DateTime.Now.AddHours(-1) + "'");
+            dal.ExecuteSQL("delete from Route where AddTime < '" + System.DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss") + "'");
         }
 	}
 }

@@ -60,7 +60,7 @@ namespace BLL
         }
         public void ExecuteSQLAddSetting(int meetingId, int content)
         { 
-            dal.ExecuteSQL("insert into SysTbl (ID,content,explain) values (" + meetingId + ", " + content + ",'投票限制')");
+            dal.ExecuteSQL("insert into SysTbl (ID,content,`explain`) values (" + meetingId + ", " + content + ",'投票限制')");
         }
 	}
 }

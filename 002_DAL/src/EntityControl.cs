@@ -84,7 +84,7 @@ namespace DAL
         {
             string table = ((NHibernate.Persister.Entity.AbstractEntityPersister)
                 session.SessionFactory.GetClassMetadata(entityName)).TableName;
-            string sql = "select * from " + table;
+            string sql = "select {e.*} from " + table + " e";
             if (!string.IsNullOrEmpty(where))
             {
                 sql += " where " + where;
@@ -94,7 +94,7 @@ namespace DAL
                 sql += " " + orderBy;
             }
             ISQLQuery query = session.CreateSQLQuery(sql);
-            query.AddEntity(entityName);
+            query.AddEntity("e", entityName);
             return query;
         }
     }

@@ -61,7 +61,7 @@ namespace QuariVia.Controls
         private void LoadUserInfo(string userName)
         {
             UsersBLL usersBLL = new UsersBLL();
-            Users users = new Users();
+            Model.Users users = new Model.Users();
 
             users = usersBLL.GetByUserName(userName);
 

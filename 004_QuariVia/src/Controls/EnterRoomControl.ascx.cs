@@ -429,9 +429,9 @@ namespace QuariVia.Controls
                     logonPassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(logonPassword.ToString(), "MD5");
                     logonPassword = logonPassword.Substring(0, 32);
                     UsersBLL userBll = new UsersBLL();
-                    Users user = new Users();
+                    Model.Users user = new Model.Users();
                     user = userBll.GetByUserName(logonName);
-                    Users user1 = new Users();
+                    Model.Users user1 = new Model.Users();
                     user1 = userBll.GetByUserAlias(logonName);
                     if (user != null && user.UserPwd == logonPassword)
                     {

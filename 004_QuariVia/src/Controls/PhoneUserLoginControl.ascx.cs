@@ -64,10 +64,10 @@ namespace QuariVia.Controls
             strPwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strPwd, "MD5");
             strPwd = strPwd.Substring(0, 32);
             UsersBLL bllUsers = new UsersBLL();
-            Users suser = new Users();
+            Model.Users suser = new Model.Users();
             suser = bllUsers.GetByUserName(strName);
             //新增加的用户登录方式，通过用户的别名进行登录(Objective:这样做的目的是为了保证之前的用户登录界面能对原来按用户名方式登录继续有效性。)
-            Users suser2 = new Users();
+            Model.Users suser2 = new Model.Users();
             suser2 = bllUsers.GetByUserAlias(strName);
             if (suser != null && suser.UserPwd == strPwd)
             {

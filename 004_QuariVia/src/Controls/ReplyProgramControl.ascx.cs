@@ -11,7 +11,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using System.Resources;
 using System.Web.UI.Design;
 
 namespace QuariVia.Controls

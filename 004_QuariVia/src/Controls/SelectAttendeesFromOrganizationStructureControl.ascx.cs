@@ -181,7 +181,7 @@ namespace QuariVia.Controls
                     if (!bll.CheckContactIdExist(int.Parse(lvContactList.DataKeys[i].Value.ToString()), meetingId, 2))
                     {
                         UsersBLL u = new UsersBLL();
-                        Users m = new Users();
+                        Model.Users m = new Model.Users();
                         m = u.GetById(lvContactList.DataKeys[i].Value.ToString());
                         // A user ID that no longer resolves to a user is skipped.
                         if (m != null)

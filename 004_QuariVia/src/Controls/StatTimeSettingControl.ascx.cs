@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using TorleTroComponents;
+using SuperVComponents;
 
 namespace QuariVia.Controls
 {

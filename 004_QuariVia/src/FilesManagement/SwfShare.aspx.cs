@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using System.Text;
-using TorleTroComponents;
+using SuperVComponents;
 
 namespace QuariVia.FilesManagement
 {

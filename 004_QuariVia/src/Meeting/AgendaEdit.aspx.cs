@@ -55,7 +55,7 @@ namespace QuariVia.Meeting
         private void LoadData(int meetingId)
         {
             AgendaBLL agendaBll = new AgendaBLL();
-            Agenda model = new Agenda();
+            Model.Agenda model = new Model.Agenda();
             model = agendaBll.GetByMeetingId(meetingId);
             if (model != null)
             {
@@ -76,7 +76,7 @@ namespace QuariVia.Meeting
         protected void btnAgendaAdd_Click(object sender, EventArgs e)
         {
             AgendaBLL agendaBll = new AgendaBLL();
-            Agenda model = new Agenda();
+            Model.Agenda model = new Model.Agenda();
 
             //判断日程是否已存在，存在则更改，不存在则增加
             model = agendaBll.GetByMeetingId(meetingId);
@@ -90,7 +90,7 @@ namespace QuariVia.Meeting
                 }
                 else
                 {
-                    Agenda model2 = new Agenda();
+                    Model.Agenda model2 = new Model.Agenda();
                     model2.Meetingid = meetingId;
                     model2.AgendaContent = Server.HtmlEncode(txtAgendaContent.Text.Trim().ToString());
                     agendaBll.add(model2);

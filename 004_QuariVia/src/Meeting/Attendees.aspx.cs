@@ -9,7 +9,7 @@ using QuariVia.Controls;
 using System.Data.SqlClient;
 using Model;
 using BLL;
-using TorleTroComponents;
+using SuperVComponents;
 
 namespace QuariVia.Meeting
 {

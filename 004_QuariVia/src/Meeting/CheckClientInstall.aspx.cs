@@ -47,7 +47,7 @@ namespace QuariVia.Meeting
             }
 
             //客户端当前版本号
-            TorletroSettingsBLL bll = new TorletroSettingsBLL();
+            SupervSettingsBLL bll = new SupervSettingsBLL();
             ver = bll.GetWebInstallVersion();
         }
 

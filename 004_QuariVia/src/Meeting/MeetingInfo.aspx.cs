@@ -67,7 +67,7 @@ namespace QuariVia.Meeting {
 
         private void LoadAgenda(int meetingId) {
             AgendaBLL bll = new AgendaBLL();
-            Agenda item = new Agenda();
+            Model.Agenda item = new Model.Agenda();
 
             item = bll.GetByMeetingId(meetingId);
 

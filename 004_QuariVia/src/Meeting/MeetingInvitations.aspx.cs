@@ -5,7 +5,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using TorleTroComponents;
+using SuperVComponents;
 using BLL;
 
 namespace QuariVia.Meeting
@@ -74,7 +74,7 @@ namespace QuariVia.Meeting
             string defaultUrl;
             string hintText;
 
-            TorletroSettingsBLL torletroSettingBLL = new TorletroSettingsBLL();
+            SupervSettingsBLL torletroSettingBLL = new SupervSettingsBLL();
             defaultUrl = torletroSettingBLL.GetDefaultUrl();
             if (defaultUrl.Substring(defaultUrl.Length - 1, 1) != "/")
             {

@@ -41,7 +41,7 @@ namespace QuariVia.SuperVMeeting
         {
             EncryptAndDecrypt myEncryptAndDecrypt = new EncryptAndDecrypt();
             // 解密URL生成时间戳
-            DateTime date = DateTime.Parse(myEncryptAndDecrypt.Decrypt(timeStamp, "YOUR_KEY"));
+            DateTime date = DateTime.Parse(myEncryptAndDecrypt.Decrypt(timeStamp, "<DesKey>"));
 
             if (Convert.ToInt32(Utilities.DateDiff(date, DateTime.Now, "m")) > 3)
             {

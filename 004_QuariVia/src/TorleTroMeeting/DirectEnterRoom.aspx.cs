@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Model;
 using BLL;
-using TorleTroComponents;
+using SuperVComponents;
 
 namespace QuariVia.TorleTroMeeting
 {
@@ -113,7 +113,7 @@ namespace QuariVia.TorleTroMeeting
             }
             #endregion
             //获取程序版本
-            TorletroSettingsBLL torletroSettingBLL = new TorletroSettingsBLL();
+            SupervSettingsBLL torletroSettingBLL = new SupervSettingsBLL();
             version = torletroSettingBLL.GetClientVersion();
             videoCount = torletroSettingBLL.GetMaxVideoCount();
             audioTcp = torletroSettingBLL.GetAudioTCP();
@@ -206,7 +206,7 @@ namespace QuariVia.TorleTroMeeting
         private string GetThroughPort()
         {
             string throughPort;
-            TorletroSettingsBLL bll = new TorletroSettingsBLL();
+            SupervSettingsBLL bll = new SupervSettingsBLL();
             throughPort = bll.GetThroughPort();
             return throughPort;
         }

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Model;
 using BLL;
-using TorleTroComponents;
+using SuperVComponents;
 
 namespace QuariVia.Users
 {

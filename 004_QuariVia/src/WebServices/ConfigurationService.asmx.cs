@@ -8,7 +8,7 @@ using System.IO;
 using System.Xml;
 using Model;
 using System.Text;
-using TorleTroComponents;
+using SuperVComponents;
 using System.Net;
 
 namespace QuariVia.WebServices
@@ -23,7 +23,7 @@ namespace QuariVia.WebServices
         /// attribute names it by the string "soapHeader". Renaming the field without changing those
         /// strings breaks header binding.
         /// </summary>
-        public TorleTroSoapheader soapHeader = new TorleTroSoapheader();
+        public SuperVSoapheader soapHeader = new SuperVSoapheader();
         /// <summary>
         /// GetReplayConfig 获得服务器回放配置信息
         /// </summary>
@@ -261,7 +261,7 @@ namespace QuariVia.WebServices
             //    2,3从服务器
             root.AppendChild(SerLev);
             XmlNode hostV = xmldoc.CreateElement("ServerVersion");
-            TorletroSettingsBLL hostVModel = new TorletroSettingsBLL();
+            SupervSettingsBLL hostVModel = new SupervSettingsBLL();
             hostV.AppendChild(xmldoc.CreateTextNode(hostVModel.GetServerVersion()));
             root.AppendChild(hostV);
             XmlNode xmlserverIP = xmldoc.CreateElement("ServerIP");

@@ -14,7 +14,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using BLL;
 using Model;
-using TorleTroComponents;
+using SuperVComponents;
 
 
 namespace QuariVia.WebServices
@@ -24,7 +24,7 @@ namespace QuariVia.WebServices
     [System.ComponentModel.ToolboxItem(false)]
     public class MeetingService : System.Web.Services.WebService
     {
-        public TorleTroSoapheader soapHeader = new TorleTroSoapheader();
+        public SuperVSoapheader soapHeader = new SuperVSoapheader();
         [WebMethod]
         [SoapHeader("soapHeader", Direction = SoapHeaderDirection.In)]
         //添加会议姓名,主席密码,会场密码,旁听密码,是否需要密码,会议开始时间,结束时间,人数 
@@ -606,7 +606,7 @@ namespace QuariVia.WebServices
             {
                 string meetingRoomUrl, time, enterWhere;
                 int isFireWall;
-                TorletroSettingsBLL sp = new TorletroSettingsBLL();
+                SupervSettingsBLL sp = new SupervSettingsBLL();
                 meetingRoomUrl = sp.GetDefaultUrl();
                 EncryptAndDecrypt tripleDes = new EncryptAndDecrypt();
                 time = tripleDes.Encrypt(DateTime.Now.ToString(), "<DesKey>");
@@ -646,7 +646,7 @@ namespace QuariVia.WebServices
                 int roomId;
                 string meetingRoomUrl, time, enterWhere;
                 int isFireWall;
-                TorletroSettingsBLL sp = new TorletroSettingsBLL();
+                SupervSettingsBLL sp = new SupervSettingsBLL();
                 MeetingRoomBLL mr = new MeetingRoomBLL();
                 meetingRoomUrl = sp.GetDefaultUrl();
                 EncryptAndDecrypt tripleDes = new EncryptAndDecrypt();

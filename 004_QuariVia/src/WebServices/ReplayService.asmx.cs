@@ -18,7 +18,7 @@ namespace QuariVia.WebServices
     [ToolboxItem(false)]
     public class ReplayService : System.Web.Services.WebService
     {
-        public TorleTroSoapheader soapHeader = new TorleTroSoapheader();
+        public SuperVSoapheader soapHeader = new SuperVSoapheader();
 
         #region 获取可供点播的会议列表
 
@@ -233,7 +233,7 @@ namespace QuariVia.WebServices
             string navigateUrl;            
             string vodip;
             SysSettingBLL sysSettingBLL = new SysSettingBLL();
-            TorletroSettingsBLL torleTroSettingsBLL = new TorletroSettingsBLL();   
+            SupervSettingsBLL torleTroSettingsBLL = new SupervSettingsBLL();   
             //访问流媒体服务器IP地址
             vodip = torleTroSettingsBLL.GetDefaultUrl();
             if (vodip.Substring(vodip.Length - 1, 1) != "/")

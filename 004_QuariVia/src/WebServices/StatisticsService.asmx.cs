@@ -12,7 +12,7 @@ using System.Collections;
 using System.Text;
 using Model;
 using BLL;
-using TorleTroComponents;
+using SuperVComponents;
 
 
 namespace QuariVia.WebServices
@@ -22,7 +22,7 @@ namespace QuariVia.WebServices
     [System.ComponentModel.ToolboxItem(false)]
     public class StatisticsService : System.Web.Services.WebService
     {
-        public TorleTroSoapheader soapHeader = new TorleTroSoapheader();
+        public SuperVSoapheader soapHeader = new SuperVSoapheader();
 
         [WebMethod]
         [SoapHeader("soapHeader", Direction = SoapHeaderDirection.In)]
@@ -128,7 +128,7 @@ namespace QuariVia.WebServices
             }
             intAttendeeCountSum = intRowNum;
             xn3.AppendChild(xmldoc.CreateTextNode(intAttendeeCountSum.ToString()));
-            TorleTroComponents.TimeHandling toHour = new TimeHandling();
+            SuperVComponents.TimeHandling toHour = new TimeHandling();
             xn4.AppendChild(xmldoc.CreateTextNode(toHour.MinToHour(intMinutesSum, language)));
             if (i == 1)
             {

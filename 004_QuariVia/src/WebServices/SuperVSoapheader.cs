@@ -28,7 +28,7 @@ namespace QuariVia.WebServices
         public bool CheckSoapheader()
         {
             UsersBLL users_bll = new UsersBLL();
-            Users users = new Users();
+            Model.Users users = new Model.Users();
             //作密码加密处理
             this.password =
             FormsAuthentication.HashPasswordForStoringInConfigFile(

@@ -1,0 +1,35 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="QuariVia.Controls.ContactListControl" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="cc1" %>
+<asp:UpdatePanel ID="UpdatePanel1" runat="server">
+<ContentTemplate>
+<h3><asp:Label ID="lblAddressBook" runat="server" /></h3>
+<asp:Label ID="lblView" runat="server" />
+<asp:DropDownList ID="drpViewCategories" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpViewCategories_SelectedIndexChanged" />
+<asp:TextBox ID="txtContactName" runat="server" />
+<cc1:TextBoxWatermarkExtender ID="txtContactName_TextBoxWatermarkExtender" runat="server" TargetControlID="txtContactName" />
+<asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+<asp:Button ID="btnBack" runat="server" CausesValidation="false" OnClick="btnBack_Click" />
+<asp:RequiredFieldValidator ID="rfvContactName" runat="server" ControlToValidate="txtContactName" Display="Dynamic" />
+<asp:Label ID="lblHint" runat="server" />
+<asp:ListView ID="lvContactList" runat="server">
+<LayoutTemplate>
+<table>
+<tr><th><%= select %></th><th><%= name %></th><th><%= email %></th><th><%= telephone %></th></tr>
+<tbody id="itemPlaceholderContainer" runat="server"><tr id="itemPlaceholder" runat="server"></tr></tbody>
+</table>
+</LayoutTemplate>
+<ItemTemplate>
+<tr><td><asp:CheckBox ID="CheckBoxSelectAllItems" runat="server" /></td>
+<td><asp:LinkButton ID="lbtName" runat="server" CausesValidation="false" CommandName="EditDetail" CommandArgument='<%# Eval("Id") %>' OnCommand="ShowDetail_Command" ToolTip='<%# editContactTip %>' Text='<%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Name"))) %>' /></td>
+<td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Email"))) %></td>
+<td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Telephone"))) %></td></tr>
+</ItemTemplate>
+<EmptyDataTemplate><%= noDataReturnedHint %></EmptyDataTemplate>
+</asp:ListView>
+<asp:Button ID="btnAddContact" runat="server" CausesValidation="false" OnClick="btnAddContact_Click" />
+<asp:Button ID="btnEdit" runat="server" CausesValidation="false" OnClick="btnEdit_Click" />
+<asp:Button ID="btnSelectAll" runat="server" CausesValidation="false" OnClick="btnSelectAll_Click" />
+<asp:Button ID="btnClearAll" runat="server" CausesValidation="false" OnClick="btnClearAll_Click" />
+<asp:Button ID="btnDelete" runat="server" CausesValidation="false" OnClick="btnDelete_Click" />
+</ContentTemplate>
+</asp:UpdatePanel>

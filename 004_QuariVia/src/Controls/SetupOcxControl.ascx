@@ -1,0 +1,9 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="QuariVia.Controls.SetupOcxControl" %>
+<h3><asp:Label ID="lblTitle" runat="server" /></h3>
+<p><asp:Label ID="lblHint1" runat="server" /></p>
+<p><asp:Label ID="lblHint2" runat="server" /></p>
+<p><asp:Label ID="lblHint3" runat="server" /></p>
+<p><asp:Label ID="lblHint4" runat="server" /> <asp:LinkButton ID="lbtDownload" runat="server" OnClick="lbtDownload_Click" /></p>
+<p><asp:Label ID="lblHint5" runat="server" /></p>
+<asp:LinkButton ID="lbtCheck" runat="server" OnClick="lbtCheck_Click" />
+<iframe src="CheckActiveXInstall.aspx" width="0" height="0" frameborder="0"></iframe>

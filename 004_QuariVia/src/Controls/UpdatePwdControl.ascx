@@ -1,0 +1,15 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="QuariVia.Controls.UpdatePwdControl" %>
+<h3><asp:Label ID="lblUpdatePwd" runat="server" /></h3>
+<table>
+<tr><td><asp:Label ID="lblOldPwd" runat="server" /></td><td><asp:TextBox ID="txtOldPwd" runat="server" TextMode="Password" />
+<asp:RequiredFieldValidator ID="rfvOldPwd" runat="server" ControlToValidate="txtOldPwd" Display="Dynamic" />
+<asp:CustomValidator ID="cvOldPwd" runat="server" ControlToValidate="txtOldPwd" Display="Dynamic" OnServerValidate="cvOldPwd_ServerValidate" /></td></tr>
+<tr><td><asp:Label ID="lblNewPwd" runat="server" /></td><td><asp:TextBox ID="txtNewPwd" runat="server" TextMode="Password" />
+<asp:RequiredFieldValidator ID="rfvNewPwd" runat="server" ControlToValidate="txtNewPwd" Display="Dynamic" /></td></tr>
+<tr><td><asp:Label ID="lblReNewPwd" runat="server" /></td><td><asp:TextBox ID="txtReNewPwd" runat="server" TextMode="Password" />
+<asp:RequiredFieldValidator ID="rfvReNewPwd" runat="server" ControlToValidate="txtReNewPwd" Display="Dynamic" />
+<asp:CompareValidator ID="cpvPwd" runat="server" ControlToValidate="txtReNewPwd" ControlToCompare="txtNewPwd" Display="Dynamic" /></td></tr>
+</table>
+<asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
+<asp:Button ID="btnCancel" runat="server" CausesValidation="false" OnClick="btnCancel_Click" />
+<asp:Label ID="lblHint" runat="server" />

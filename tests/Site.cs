@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+// Drives the started site over HTTP as a browser does: cookies, the form's hidden fields, postbacks.
+public class Site
+{
+    public const string Root = "http://127.0.0.1:8080/";
+    private static readonly object started = new object();
+    private static bool running;
+    private readonly CookieContainer cookies = new CookieContainer();
+    public string Html { get; private set; }
+    public Uri Url { get; private set; }
+
+    // Starts the site with the README's start command unless it already answers.
+    public Site()
+    {
+        lock (started)
+        {
+            if (!running && !Answers())
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "QuariVia.sln"))) dir = Path.GetDirectoryName(dir);
+                Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(dir, "004_QuariVia", "start.sh")) { UseShellExecute = false });
+                p.WaitForExit();
+            }
+            running = true;
+        }
+    }
+
+    private static bool Answers()
+    {
+        try { ((HttpWebRequest)WebRequest.Create(Root + "Error.aspx")).GetResponse().Close(); return true; }
+        catch (WebException e) { return e.Response != null; }
+    }
+
+    public string Get(string path)
+    {
+        return Send((HttpWebRequest)WebRequest.Create(new Uri(new Uri(Root), path)), null);
+    }
+
+    // Posts the current page's form back with its hidden fields, the given fields and the button that submits it.
+    public string Post(string button, params string[] fields)
+    {
+        var form = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+        {
+            Match n = Regex.Match(m.Value, "name=\"([^\"]*)\""), v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+            if (n.Success) form[WebUtility.HtmlDecode(n.Groups[1].Value)] = WebUtility.HtmlDecode(v.Groups[1].Value);
+        }
+        for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+        if (button != null) form[button] = "x";
+        var body = new StringBuilder();
+        foreach (var kv in form) body.Append(Uri.EscapeDataString(kv.Key)).Append('=').Append(Uri.EscapeDataString(kv.Value ?? "")).Append('&');
+        Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"");
+        var request = (HttpWebRequest)WebRequest.Create(new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)));
+        request.Method = "POST";
+        request.ContentType = "application/x-www-form-urlencoded";
+        return Send(request, Encoding.UTF8.GetBytes(body.ToString()));
+    }
+
+    private string Send(HttpWebRequest request, byte[] body)
+    {
+        request.CookieContainer = cookies;
+        if (body != null) using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+        HttpWebResponse response;
+        try { response = (HttpWebResponse)request.GetResponse(); }
+        catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+        using (response)
+        using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+        {
+            Url = response.ResponseUri;
+            return Html = reader.ReadToEnd();
+        }
+    }
+
+    public string Login(string user, string password)
+    {
+        Get("Login.aspx");
+        const string c = "ctl00$ContentPlaceHolder1$UserLoginControl1$";
+        return Post(c + "btnSubmit", c + "txtUserName", user, c + "txtPassword", password);
+    }
+}
