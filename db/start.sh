@@ -1,6 +1,7 @@
 #!/bin/bash
 # Starts MariaDB on 127.0.0.1:3306 with its own data folder (QUARIVIA_DB_DIR, default /tmp/quarivia-mysql),
 # creates database and user quarivia/quarivia and loads db/schema.sql afresh (tables and seed rows).
+# A server already up keeps its data (tests may be using it) unless called as: db/start.sh reload
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 dir=${QUARIVIA_DB_DIR:-/tmp/quarivia-mysql}
@@ -23,6 +24,10 @@ socket=$dir/mysqld.sock
 user=root
 CNF
 up() { mariadb-admin --defaults-file="$cnf" ping >/dev/null 2>&1; }
+if up && [ "$1" != reload ] && mariadb --defaults-file="$cnf" -e "use quarivia" 2>/dev/null; then
+  echo "MariaDB already up on 127.0.0.1:3306 with database quarivia"
+  exit 0
+fi
 if ! up; then
   if (exec 3<>/dev/tcp/127.0.0.1/3306) 2>/dev/null; then
     echo "port 3306 is taken by another MariaDB; stopping the system service" >&2

@@ -11,22 +11,23 @@ public class SuperVComponentsTests
     [Fact]
     public void TextsPerLanguageMissingKeyGivesKey()
     {
-        Assert.Equal("Abstain", ResourceManager.GetString("Abstain", "en-us"));
-        Assert.Equal("弃权", ResourceManager.GetString("Abstain", "zh-cn"));
-        Assert.Equal("Abstain", ResourceManager.GetString("Abstain", "xx"));
+        Assert.Equal("Status", ResourceManager.GetString("Active", "en-us"));
+        Assert.Equal("状态", ResourceManager.GetString("Active", "zh-cn"));
+        Assert.Equal("Status", ResourceManager.GetString("Active", "xx"));
         Assert.Equal("NoSuchKey", ResourceManager.GetString("NoSuchKey", "zh-cn"));
     }
 
-    // Under Mono, setting HttpContext.Current turns ConfigurationManager to web configuration for the whole
-    // AppDomain (NHibernate then finds no settings), so the fake requests run in a domain of their own.
+    // Under Mono, System.Web (HttpContext.Current, HttpUtility) turns ConfigurationManager to web configuration for
+    // the whole AppDomain (NHibernate then finds no settings), so the fake requests run in a domain of their own.
     [Fact]
     public void LanguageFromCookieThenSessionThenDefault()
     {
+        string expected = "zh-cn zh-cn " + new SupervSettingsBLL().GetDefaultLanguage().ToLower();
         AppDomain domain = AppDomain.CreateDomain("web", null, AppDomain.CurrentDomain.SetupInformation);
         try
         {
             domain.DoCallBack(Languages);
-            Assert.Equal("zh-cn zh-cn " + new SupervSettingsBLL().GetDefaultLanguage().ToLower(), domain.GetData("languages"));
+            Assert.Equal(expected, domain.GetData("languages"));
         }
         finally { AppDomain.Unload(domain); }
     }
@@ -49,14 +50,16 @@ public class SuperVComponentsTests
     }
 
     [Fact]
-    public void EncryptedTimeStampSurvivesQueryStringAndDecrypts()
+    public void EncryptedTimeStampIsUrlSafeAndDecrypts()
     {
+        // MeetingService.GetMeetingRoomUrl puts it unencoded in a query string; MeetingRoom.aspx decrypts it
         EncryptAndDecrypt des = new EncryptAndDecrypt();
         for (int i = 0; i < 60; i++)
         {
             string time = new DateTime(2024, 1, 1, 9, 0, i).ToString();
-            string url = "roomId=1&timeStamp=" + des.Encrypt(time, "<DesKey>") + "&userName=a";
-            Assert.Equal(time, des.Decrypt(HttpUtility.ParseQueryString(url)["timeStamp"], "<DesKey>"));
+            string encrypted = des.Encrypt(time, "<DesKey>");
+            Assert.Matches("^[A-Za-z0-9_-]+$", encrypted);
+            Assert.Equal(time, des.Decrypt(encrypted, "<DesKey>"));
         }
     }
 

@@ -13,7 +13,7 @@
 <tr><td><asp:Label ID="lblHigherDepartment" runat="server" /></td>
 <td><asp:Label ID="lblHigherDepartmentData" runat="server" />
 <cc1:ModalPopupExtender ID="hlkHigherDepartment_ModalPopupExtender" runat="server" TargetControlID="hlkHigherDepartment" PopupControlID="panelDepartment" CancelControlID="ibtShut" PopupDragHandleControlID="panelDepartmentTitle" />
-<asp:HyperLink ID="hlkHigherDepartment" runat="server" NavigateUrl="#" /></td></tr>
+<asp:HyperLink ID="hlkHigherDepartment" runat="server" NavigateUrl="javascript:void(0)" /></td></tr>
 </table>
 <asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
 <asp:Button ID="btnCancel" runat="server" CausesValidation="false" OnClick="btnCancel_Click" />

@@ -31,7 +31,7 @@
 <tr><td><asp:Label ID="lblDepartment" runat="server" /></td>
 <td><asp:Label ID="lblDepartmentData" runat="server" />
 <cc1:ModalPopupExtender ID="hlkDepartment_ModalPopupExtender" runat="server" TargetControlID="hlkDepartment" PopupControlID="panelDepartment" CancelControlID="ibtShut" PopupDragHandleControlID="panelDepartmentTitle" />
-<asp:HyperLink ID="hlkDepartment" runat="server" NavigateUrl="#" /></td></tr>
+<asp:HyperLink ID="hlkDepartment" runat="server" NavigateUrl="javascript:void(0)" /></td></tr>
 <tr><td><asp:Label ID="lblPermissions" runat="server" /></td>
 <td><asp:CheckBox ID="chkAddMeetingPermissions" runat="server" AutoPostBack="true" OnCheckedChanged="chkAddMeetingPermissions_CheckedChanged" />
 <asp:CheckBox ID="chkUseOrganizationAddressBook" runat="server" /></td></tr>

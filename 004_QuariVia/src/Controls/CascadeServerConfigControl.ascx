@@ -29,7 +29,7 @@
 <asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" />
 <cc1:ConfirmButtonExtender ID="btnSubmit_ConfirmButtonExtender" runat="server" TargetControlID="btnSubmit" />
 <asp:Image ID="imgSecondaryServer" runat="server" ImageUrl="~/images/add.gif" />
-<asp:HyperLink ID="hlkSecondaryServer" runat="server" NavigateUrl="#" />
+<asp:HyperLink ID="hlkSecondaryServer" runat="server" NavigateUrl="javascript:void(0)" />
 <cc1:ModalPopupExtender ID="hlkSecondaryServer_ModalPopupExtender" runat="server" TargetControlID="hlkSecondaryServer" PopupControlID="Panel1" CancelControlID="ibtShut" PopupDragHandleControlID="Panel3" />
 <asp:LinkButton ID="lbtOK" runat="server" CausesValidation="false" OnClick="lbtOK_Click" />
 <asp:LinkButton ID="lbtShowModalPopup" runat="server" CausesValidation="false" />

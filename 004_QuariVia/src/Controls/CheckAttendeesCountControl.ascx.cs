@@ -135,7 +135,7 @@ namespace QuariVia.Controls
             strSalt = strSalt.Substring(0, 32);
         /***********Des加密只读密码，用来显示**********/
             EncryptAndDecrypt encryptAndDecrypt = new EncryptAndDecrypt();
-            EnpasswordForRead = encryptAndDecrypt.Encrypt(passwordForRead, "CHANGEME");
+            EnpasswordForRead = encryptAndDecrypt.Encrypt(passwordForRead, "<DesKey>");
         /***********Md5加密二读密码**********/
             passwordForWrite = Guid.NewGuid().ToString().Substring(0, 6);
             whiteBoardPassword = Guid.NewGuid().ToString().Substring(0, 6);
@@ -144,8 +144,8 @@ namespace QuariVia.Controls
             EnwhiteBoardPassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(whiteBoardPassword, "MD5");
             EnwhiteBoardPassword = EnwhiteBoardPassword.Substring(0, 32);
         /***********Des加密二读密码，用来显示**********/
-            EnpasswordForWrite = encryptAndDecrypt.Encrypt(passwordForWrite, "CHANGEME");
-            EnapplicationPassword = encryptAndDecrypt.Encrypt(whiteBoardPassword, "CHANGEME");
+            EnpasswordForWrite = encryptAndDecrypt.Encrypt(passwordForWrite, "<DesKey>");
+            EnapplicationPassword = encryptAndDecrypt.Encrypt(whiteBoardPassword, "<DesKey>");
 
             TimeSpan beginMeetingTime, endMeetingTime, spanMeetingTime;
             beginMeetingTime = new TimeSpan(DateTime.Parse(meetingTemplate.BeginTime.ToString()).Ticks);
@@ -172,7 +172,7 @@ namespace QuariVia.Controls
             strSalt = strSalt.Substring(0, 32);
         /***********Des加密只读密码，用来显示**********/
             EncryptAndDecrypt encryptAndDecrypt = new EncryptAndDecrypt();
-            EnpasswordForRead = encryptAndDecrypt.Encrypt(passwordForRead, "CHANGEME");
+            EnpasswordForRead = encryptAndDecrypt.Encrypt(passwordForRead, "<DesKey>");
         /***********Md5加密二读密码**********/
             passwordForWrite = Guid.NewGuid().ToString().Substring(0, 6);
             whiteBoardPassword = Guid.NewGuid().ToString().Substring(0, 6);
@@ -181,8 +181,8 @@ namespace QuariVia.Controls
             EnwhiteBoardPassword = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(whiteBoardPassword, "MD5");
             EnwhiteBoardPassword = EnwhiteBoardPassword.Substring(0, 32);
         /***********Des加密二读密码，用来显示**********/
-            EnpasswordForWrite = encryptAndDecrypt.Encrypt(passwordForWrite, "CHANGEME");
-            EnapplicationPassword = encryptAndDecrypt.Encrypt(whiteBoardPassword, "CHANGEME");
+            EnpasswordForWrite = encryptAndDecrypt.Encrypt(passwordForWrite, "<DesKey>");
+            EnapplicationPassword = encryptAndDecrypt.Encrypt(whiteBoardPassword, "<DesKey>");
 
             TimeSpan beginMeetingTime, endMeetingTime, spanMeetingTime;
             beginMeetingTime = new TimeSpan(DateTime.Parse(meetingTemplate.BeginTime.ToString()).Ticks);

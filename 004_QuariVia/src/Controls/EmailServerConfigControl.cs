@@ -89,7 +89,7 @@ namespace QuariVia.Controls
                 // Written to the value attribute because a TextBox in password mode does not
                 // render its Text. The key must match the one used by Encrypt in btnSubmit_Click,
                 // or the stored password will not decrypt.
-                txtPassword.Attributes["value"] = ed.Decrypt(ms.Password.ToString().Trim(), "ENCRYPTION_KEY_PLACEHOLDER");
+                txtPassword.Attributes["value"] = ed.Decrypt(ms.Password.ToString().Trim(), "<DesKey>");
             }
         }
 
@@ -150,7 +150,7 @@ namespace QuariVia.Controls
             EncryptAndDecrypt ed = new EncryptAndDecrypt();
             // Same key as in LoadData. Changing either one means the saved password can no longer
             // be read back.
-            password = ed.Encrypt(txtPassword.Text.Trim().ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
+            password = ed.Encrypt(txtPassword.Text.Trim().ToString(), "<DesKey>");
 
             try
             {

@@ -77,7 +77,7 @@ namespace QuariVia.Controls
                     mailSender = objMailServer.UserName.ToString().Trim();
                     fromMail = objMailServer.MailAddress.ToString().Trim();
                     SuperVComponents.EncryptAndDecrypt objEAD = new SuperVComponents.EncryptAndDecrypt();
-                    pwdFromMail = objEAD.Decrypt(objMailServer.Password.ToString().Trim(), "<PROGRAM_KEY>");
+                    pwdFromMail = objEAD.Decrypt(objMailServer.Password.ToString().Trim(), "<DesKey>");
                 }
                 else
                 {

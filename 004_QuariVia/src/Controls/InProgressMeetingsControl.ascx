@@ -18,7 +18,7 @@
 </LayoutTemplate>
 <ItemTemplate>
 <tr><td><asp:CheckBox ID="CheckBoxSelectAllItems" runat="server" /></td><td><%# Eval("Meetingid") %></td>
-<td><asp:HyperLink ID="hlkDetail" runat="server" NavigateUrl='<%# "MeetingDetail.aspx?meetingId=" + Eval("Meetingid") + "&backFlag=1" %>' ToolTip='<%# showDetailTip %>' Text='<%# HttpUtility.HtmlEncode(Convert.ToString(Eval("MeetingName"))) %>' /></td>
+<td><asp:HyperLink ID="hlkDetail" runat="server" NavigateUrl='<%# "~/Meeting/MeetingDetail.aspx?meetingId=" + Eval("Meetingid") + "&backFlag=1" %>' ToolTip='<%# showDetailTip %>' Text='<%# HttpUtility.HtmlEncode(Convert.ToString(Eval("MeetingName"))) %>' /></td>
 <td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("ContractUser"))) %></td><td><%# Eval("BeginTime") %></td><td><%# Eval("EndTime") %></td><td><%# Eval("OnlineCount") %></td></tr>
 </ItemTemplate>
 <EmptyDataTemplate><%= noDataReturnedHint %></EmptyDataTemplate>

@@ -9,7 +9,7 @@
 <asp:ImageButton ID="ibtNextDay" runat="server" ImageUrl="~/images/nextday.gif" OnClick="ibtNextDay_Click" />
 <asp:LinkButton ID="lbtToday" runat="server" OnClick="lbtToday_Click" />
 <asp:LinkButton ID="lbtTomorrow" runat="server" OnClick="lbtTomorrow_Click" />
-<asp:HyperLink ID="hlkCalendar" runat="server" ImageUrl="~/images/calendar.gif" NavigateUrl="#" />
+<asp:HyperLink ID="hlkCalendar" runat="server" ImageUrl="~/images/calendar.gif" NavigateUrl="javascript:void(0)" />
 <cc1:ModalPopupExtender ID="hlkCalendar_ModalPopupExtender" runat="server" TargetControlID="hlkCalendar" PopupControlID="panelCalendar" CancelControlID="ibtShut" PopupDragHandleControlID="panelCalendarTitle" />
 <asp:Button ID="btnRefresh" runat="server" Text="&#8635;" OnClick="btnRefresh_Click" />
 </asp:Panel>

@@ -7,7 +7,7 @@
 <tr><td><asp:Label ID="lblAttendeeType" runat="server" /></td><td><asp:DropDownList ID="drpUserType" runat="server" AutoPostBack="true" OnSelectedIndexChanged="drpUserType_SelectedIndexChanged" /></td></tr>
 <tr><td><asp:Label ID="lblContent" runat="server" /></td><td><asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" Rows="8" Columns="60" /></td></tr>
 <tr><td><asp:Label ID="lblAttendees" runat="server" /></td><td>
-<asp:HyperLink ID="hlkAttendee" runat="server" NavigateUrl="#" />
+<asp:HyperLink ID="hlkAttendee" runat="server" NavigateUrl="javascript:void(0)" />
 <cc1:ModalPopupExtender ID="hlkAttendee_ModalPopupExtender" runat="server" TargetControlID="hlkAttendee" PopupControlID="Panel1" PopupDragHandleControlID="Panel3" />
 <asp:ListView ID="lvAttendeeList" runat="server">
 <LayoutTemplate>

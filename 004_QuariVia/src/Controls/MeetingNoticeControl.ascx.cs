@@ -18,7 +18,7 @@ namespace QuariVia.Controls
     public class MeetingNoticeControl : System.Web.UI.UserControl
     {
         //解密密码所用的密钥
-        private const string EncryptionKey = "<encryption-key>";
+        private const string EncryptionKey = "<DesKey>";
 
         private string language;
         //当前登陆成功的用户，必须为高级用户或初级用户

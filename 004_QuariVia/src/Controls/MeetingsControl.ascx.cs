@@ -176,7 +176,7 @@ namespace QuariVia.Controls {
         /// <param name="e"></param>
         protected void btnNewMeeting_Click(object sender, EventArgs e) {
             //调用函数实现页面跳转
-            Response.Redirect("MeetingAddInitialization.aspx?type=1&backFlag=2");
+            Response.Redirect("MeetingAdd.aspx");
         }
 
         /// <summary>

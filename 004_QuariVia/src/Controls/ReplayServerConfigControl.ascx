@@ -8,7 +8,7 @@
 <tr><td><asp:Label ID="lbl_VodServer" runat="server" /></td><td><asp:TextBox ID="txtVodServer" runat="server" />
 <asp:RequiredFieldValidator ID="rfvVodServer" runat="server" ControlToValidate="txtVodServer" Display="Dynamic" />
 <asp:Label ID="lblDoubleCard" runat="server" />
-<asp:HyperLink ID="hlkIPAddress" runat="server" NavigateUrl="#" />
+<asp:HyperLink ID="hlkIPAddress" runat="server" NavigateUrl="javascript:void(0)" />
 <cc1:ModalPopupExtender ID="hlkIPAddress_ModalPopupExtender" runat="server" TargetControlID="hlkIPAddress" PopupControlID="Panel1" CancelControlID="ibtShut" PopupDragHandleControlID="Panel3" /></td></tr>
 <tr><td><asp:Label ID="lbl_VodPath" runat="server" /></td><td><asp:TextBox ID="txtVodPath" runat="server" /> <asp:Label ID="lblPathHint" runat="server" /></td></tr>
 <tr><td colspan="2"><asp:Button ID="btnSubmit" runat="server" OnClick="btnSubmit_Click" /> <asp:Label ID="lblHint" runat="server" /></td></tr>

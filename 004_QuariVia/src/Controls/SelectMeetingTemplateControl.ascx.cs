@@ -156,7 +156,7 @@ namespace QuariVia.Controls
 
             EncryptAndDecrypt tmpn = new EncryptAndDecrypt();
 
-            string tmpStr2 = tmpn.Encrypt(clearDate, "CHANGEME");
+            string tmpStr2 = tmpn.Encrypt(clearDate, "<DesKey>");
 
             BfnKey3 = tmpStr2;
 
@@ -173,11 +173,11 @@ namespace QuariVia.Controls
 
             EncryptAndDecrypt tmp = new EncryptAndDecrypt();
 
-            string tmpStr = tmp.Encrypt(clearMixedRandom, "CHANGEME");
+            string tmpStr = tmp.Encrypt(clearMixedRandom, "<DesKey>");
 
             FrsKey4 = tmpStr;
 
-            string tmpStr1 = tmp.Encrypt(strDate1, "CHANGEME");
+            string tmpStr1 = tmp.Encrypt(strDate1, "<DesKey>");
 
             System.TimeSpan _duration = new System.TimeSpan(DateTime.Parse(_temp.BeginTime.ToString()).Ticks);
             System.TimeSpan _duration2 = new System.TimeSpan(DateTime.Parse(_temp.EndTime.ToString()).Ticks);

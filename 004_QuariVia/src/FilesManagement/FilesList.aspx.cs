@@ -187,7 +187,7 @@ namespace QuariVia.FilesManagement
                     }
                     else
                     {
-                        Response.Redirect("FlvPlay.aspx?userID=" + userID + "&roomID=" + meetingID + "&language=" + cslanguage + "&userType=" + userType + "&mediaFile=" + e.CommandArgument.ToString() + "&port=" + transPort);
+                        Response.Redirect("SwfPlay.aspx?userID=" + userID + "&roomID=" + meetingID + "&language=" + cslanguage + "&userType=" + userType + "&mediaFile=" + e.CommandArgument.ToString() + "&port=" + transPort);
                     }                
                 }
             }

@@ -59,7 +59,7 @@ namespace QuariVia.Meeting
             strSendText = strSendText + ResourceManager.GetString("MeetingTime", language) + ResourceManager.GetString("Colon", language) + ModelMeetingRoom.BeginTime + "---" + ModelMeetingRoom.EndTime + "\r\n";
             if (meetingRoomBLL.NeedPassword(meetingId))
             {
-                strSendText = strSendText + ResourceManager.GetString("MeetingPwd", language) + ResourceManager.GetString("Colon", language) + encryptAndDecrypt.Decrypt(ModelMeetingRoom.RoomPwd.ToString().Trim(), "ENCRYPTION_KEY") + "\r\n";
+                strSendText = strSendText + ResourceManager.GetString("MeetingPwd", language) + ResourceManager.GetString("Colon", language) + encryptAndDecrypt.Decrypt(ModelMeetingRoom.RoomPwd.ToString().Trim(), "<DesKey>") + "\r\n";
             }
             else
             {
@@ -102,7 +102,7 @@ namespace QuariVia.Meeting
                 emailParms.EmailBody = hintText.Replace("'", "").Replace("\r\n", "<br>");
                 emailParms.FromEmailAddress = mailServiceModel.MailAddress;
                 emailParms.ToEmailAddress = emailTo;
-                emailParms.FromEmailPassword = encryptAndDecrypt.Decrypt(mailServiceModel.Password.ToString().Trim(), "ENCRYPTION_KEY");
+                emailParms.FromEmailPassword = encryptAndDecrypt.Decrypt(mailServiceModel.Password.ToString().Trim(), "<DesKey>");
                 emailParms.EmailPersonName = "TorleTro Conference";
                 emailParms.EmailHostName = mailServiceModel.SmtpServer.ToString();
                 emailParms.EmailPort = 25;

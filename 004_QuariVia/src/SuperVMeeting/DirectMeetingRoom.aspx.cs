@@ -29,7 +29,7 @@ namespace QuariVia.SuperVMeeting
 
             if (userName != string.Empty && userName != null && meetingId != string.Empty && meetingId != null)
             {
-                Server.Transfer("CheckOS.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
+                Server.Transfer("~/TorleTroMeeting/DirectEnterRoom.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
             }
             else
             {

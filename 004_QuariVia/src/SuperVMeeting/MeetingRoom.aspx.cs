@@ -29,7 +29,7 @@ namespace QuariVia.SuperVMeeting
             //判断地址栏中是否有用户名和会议名，且时间戳未过期
             if (userName != string.Empty && userName != null && meetingId != string.Empty && meetingId != null && CheckTimeStamp(timeStamp))
             {
-                Server.Transfer("CheckOS.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
+                Server.Transfer("EnterRoom.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
             }
             else
             {

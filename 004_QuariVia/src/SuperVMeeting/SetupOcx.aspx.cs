@@ -62,7 +62,7 @@ namespace QuariVia.SuperVMeeting {
 
         protected void lbtCheck_Click(object sender, EventArgs e)
         {
-            Server.Transfer("CheckOS.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
+            Server.Transfer((Session["DirectFlag"].ToString() == "Direct" ? "~/TorleTroMeeting/DirectEnterRoom.aspx?" : "EnterRoom.aspx?") + "meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
         }
     }
 }

@@ -180,7 +180,7 @@ namespace QuariVia.TorleTroMeeting
             string userlanguage;
             userlanguage = Utilities.GetCustomLanguage(language);
             string command = " -ip " + Request.ServerVariables["SERVER_NAME"] + " -port " + serverPort + "  -user " + userName + "  -userpass  " + userPass + "  -meetid " + meetingId + "  -meetpass " + pwd + " -meetname " + roomName + "  -http " + type + " -language " + userlanguage + " -usertype " + userType + " -roomtype " + roomType + " -h323 " + h323 + " -IM " + allowIm + " -proxyip " + serverName + " -proxyport " + proxyPort + " -proxyuser " + proxyUser + " -proxypwd " + proxyPwd + " -layout " + attachmentCount + " -version " + version + " -maxvideocount " + videoCount + " -continueTime " + continueTime + " -throughPort " + this.GetThroughPort() + " -audioTcp " + audioTcp + " -videoTcp " + videoTcp + " ";
-            string setupUrl = "SetupOcx.aspx?meetingId=" + HttpUtility.UrlEncode(meetingId) + "&throughFirewall=" + this.throughFirewall;
+            string setupUrl = "../SuperVMeeting/SetupOcx.aspx?meetingId=" + HttpUtility.UrlEncode(meetingId) + "&throughFirewall=" + this.throughFirewall;
             string script = @"<script language=""javascript"">  
 							try    
 							{

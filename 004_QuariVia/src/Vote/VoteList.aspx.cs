@@ -15,7 +15,13 @@ namespace QuariVia.Vote
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            
+            // The meeting client enters the vote pages here with meetingID, operator and language in the query string.
+            if (Request.QueryString["meetingID"] != null)
+            {
+                Session["MeetingID"] = Request.QueryString["meetingID"];
+                Session["Operator"] = Request.QueryString["operator"];
+                Session["Language"] = SuperVComponents.Utilities.GetServerLanguage(Request.QueryString["language"]);
+            }
         }
 
         /// <summary>

@@ -626,7 +626,7 @@ namespace QuariVia.WebServices
                 {
                     isFireWall = 0;
                 }
-                meetingRoomUrl = meetingRoomUrl + "TorleTroMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
+                meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
                     + "&throughFirewall=" + isFireWall;
                 return meetingRoomUrl;
             }
@@ -670,7 +670,7 @@ namespace QuariVia.WebServices
                 if (mr.CheckTestMeeting() && sp.GetStartUseTestRoom())
                 {
                     roomId = mr.GetTestRoomID();
-                    meetingRoomUrl = meetingRoomUrl + "TorleTroMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
+                    meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
                     + "&throughFirewall=" + isFireWall;
                 }
                 else

@@ -1,0 +1,7 @@
+namespace QuariVia.Department
+{
+    public partial class DepartmentManage
+    {
+        protected global::QuariVia.Controls.DepartmentManageControl DepartmentManageControl1;
+    }
+}

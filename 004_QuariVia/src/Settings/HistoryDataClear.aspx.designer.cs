@@ -1,0 +1,7 @@
+namespace QuariVia.Settings
+{
+    public partial class HistoryDataClear
+    {
+        protected global::QuariVia.Controls.HistoryDataClearControl HistoryDataClearControl1;
+    }
+}
