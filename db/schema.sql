@@ -371,12 +371,12 @@ INSERT INTO Users (UserName, TrueName, UserPwd, DepartID, UserMail, Address, Use
   AddMeetingPermissions, UseOrganizationAddressBook, AmountOfMeetingrooms, AmountOfAttendee)
   VALUES ('admin', 'Administrator', '21232F297A57A5A743894A0E4A801FC3', 0, 'admin@localhost', '', '', '', 0, '000', '', 1, 1, 0, 0);
 INSERT INTO SupervSettings (KeyName, Value) VALUES
-  ('SiteName', 'QuariVia'), ('SiteDescription', 'Video meetings'), ('Logo', 'Images/logo.gif'), ('MaxFileSize', '20'),
+  ('SiteName', 'QuariVia'), ('SiteDescription', 'Video meetings'), ('Logo', '~/Logos/logo.gif'), ('MaxFileSize', '20'),
   ('DefaultLanguage', 'en-us'), ('StartUseTestRoom', '0'), ('TestroomAttendeeCount', '5'), ('TestroomeContinueTime', '30'),
   ('DefaultUrl', 'http://127.0.0.1:8080/'), ('ThroughPort', '80'), ('WebInstallVersion', '1.0.0.0'), ('ClientVersion', '1.0.0.0'),
   ('ServerVersion', '1.0.0.0'), ('TwoCard', '0'), ('ServerAIP', '127.0.0.1'), ('ServerBIP', '127.0.0.1'),
   ('ServerAPort', '8080'), ('ServerBPort', '8080'), ('MaxVideoCount', '9'), ('AudioTCP', '1'), ('VideoTCP', '1'), ('ResourceDetect', '0');
-INSERT INTO MailServer (ID, SmtpServer, UserName, MailAddress, Password) VALUES (830318, '127.0.0.1', '', 'quarivia@localhost', '');
+INSERT INTO MailServer (ID, SmtpServer, UserName, MailAddress, Password) VALUES (830318, '127.0.0.1', '', 'quarivia@localhost', 'wzNBlnO0L2A');
 INSERT INTO SupervServices (ID, StateFlag, DoFlag, ReasonType) VALUES (800305, 1, -1, 0);
 INSERT INTO Nodesetting (ID, nodename, Nodelevel, Mainserverip, Mainserveriisport) VALUES (20070726, 'QuariVia', '1', '127.0.0.1', '8080');
 INSERT INTO TSysSetting (ID, Vodip, VodPath) VALUES (830318, '', '');

@@ -8,9 +8,6 @@ namespace QuariVia.Controls {
     /// 修改模板复制（MeetingTemp）的基本信息：主题、密码、公开与否、参会人数
     /// </summary>
     public partial class EditMeetingBasicInformationControl : System.Web.UI.UserControl {
-        //模板复制中密码的 3DES 密钥，与生成它们的 SelectMeetingTemplateControl、CheckAttendeesCountControl 相同
-        private const String EncryptionKey = "<DesKey>";
-
         private String language;
         private String userName;
         private int tempId;
@@ -52,9 +49,9 @@ namespace QuariVia.Controls {
             var encryptAndDecrypt = new SuperVComponents.EncryptAndDecrypt();
             txtMeetingTheme.Text = meetingTemp.MeetingName;
             txtAttendeeCount.Text = meetingTemp.Brief.ToString();
-            txtChairmanPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.AdminPwd, EncryptionKey);
-            txtMeetingPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.RoomPwd, EncryptionKey);
-            txtVisitorPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.VisitorPwd, EncryptionKey);
+            txtChairmanPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.AdminPwd, MeetingAddControl.EncryptionKey);
+            txtMeetingPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.RoomPwd, MeetingAddControl.EncryptionKey);
+            txtVisitorPwd.Text = encryptAndDecrypt.Decrypt(meetingTemp.VisitorPwd, MeetingAddControl.EncryptionKey);
             chkNeedPwd.Checked = meetingTemp.MeetingType != "9";
             rblOpen.SelectedValue = meetingTemp.EveryOne.ToString();
         }
@@ -64,7 +61,7 @@ namespace QuariVia.Controls {
             if (lblHintTop.Text != String.Empty) {
                 return;
             }
-            string[] pwd = MeetingAddControl.GetPasswords(txtChairmanPwd.Text.Trim(), txtMeetingPwd.Text.Trim(), txtVisitorPwd.Text.Trim(), chkNeedPwd.Checked, EncryptionKey);
+            string[] pwd = MeetingAddControl.GetPasswords(txtChairmanPwd.Text.Trim(), txtMeetingPwd.Text.Trim(), txtVisitorPwd.Text.Trim(), chkNeedPwd.Checked, MeetingAddControl.EncryptionKey);
             new BLL.MeetingTempBLL().UpdateBasicInfo(tempId, txtMeetingTheme.Text.Trim(), pwd[0], pwd[1], pwd[2], pwd[3], pwd[4], pwd[5], int.Parse(rblOpen.SelectedValue),
                 int.Parse(txtAttendeeCount.Text.Trim()), userName, chkNeedPwd.Checked ? 0 : 9);
             btnCancel_Click(sender, e);

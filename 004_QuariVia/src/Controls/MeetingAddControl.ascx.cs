@@ -14,7 +14,7 @@ namespace QuariVia.Controls
     /// </summary>
     public partial class MeetingAddControl : System.Web.UI.UserControl
     {
-        //会议密码的 3DES 密钥，与显示密码的 MeetingNoticeControl 相同
+        //会议及模板复制中密码的 3DES 密钥，与显示密码的 MeetingNoticeControl 相同
         internal const string EncryptionKey = "<DesKey>";
 
         string language, userName;

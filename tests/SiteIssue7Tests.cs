@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Net;
+using BLL;
+using Model;
+using Xunit;
+
+// Issue 7 through the started site: pages that links point at open and do their job.
+public class SiteIssue7Tests
+{
+    private static readonly string N = "i7" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+    private static Site Admin()
+    {
+        var site = new Site();
+        site.Login("admin", "admin");
+        return site;
+    }
+
+    private static int Meeting(DateTime start)
+    {
+        int id = new Random().Next(100000, 999999);
+        new MeetingRoomBLL().AddMeetingRoom(id, N + id, "", "", "", "", "", "", "", "noreg", 0, start, start.AddHours(1), 5, 256, 4, 2, "admin", 0, 0, 1);
+        return id;
+    }
+
+    [Fact]
+    public void DepartmentAddedRenamedRefusedWithUsersAndDeleted()
+    {
+        const string c = "ctl00$ContentPlaceHolder1$DepartmentManageControl1$", row = c + "gvDepartment$ctl02$";
+        const string a = "ctl00$ContentPlaceHolder1$AddDepartmentControl1$", u = "ctl00$ContentPlaceHolder1$UpdateDepartmentControl1$";
+        var site = Admin();
+        site.Get("Department/DepartmentManage.aspx");
+        site.Post(c + "btnAdd");
+        site.Post(a + "btnSubmit", a + "txtName", N, a + "txtNotes", "");
+        site.Post(null, "__EVENTTARGET", row + "lbtEdit");
+        Assert.Contains(N + "r", site.Post(u + "btnSubmit", u + "txtName", N + "r", u + "txtNotes", ""));
+        var departs = new DepartBLL();
+        var users = new UsersBLL();
+        var user = new Users { UserName = N, Departid = ((Depart)departs.GetAll("Name = '" + N + "r'", null)[0]).Id };
+        users.add(user);
+        Assert.Contains("cannot be deleted", site.Post(null, "__EVENTTARGET", row + "lbtDelete"));
+        users.delete(user.Id);
+        Assert.DoesNotContain(N, site.Post(null, "__EVENTTARGET", row + "lbtDelete"));
+    }
+
+    [Fact]
+    public void UserReportShowsTheUsersMeetings()
+    {
+        int id = Meeting(DateTime.Today);
+        var logs = new MeetinglogBLL();
+        var log = new Meetinglog { Meetingid = id.ToString(), Username = N, BeTime = DateTime.Now, Flag = 1 };
+        logs.add(log);
+        try
+        {
+            var site = Admin();
+            site.Get("Meeting/SelectUserForStat.aspx");
+            const string c = "ctl00$ContentPlaceHolder1$SelectUserForStatControl1$";
+            Assert.Contains(N + id, site.Post(c + "btnQuery", c + "txtUserName", N));
+            Assert.EndsWith("/Meeting/UserReport.aspx", site.Url.AbsolutePath);
+        }
+        finally
+        {
+            logs.delete(log.Id);
+            new MeetingRoomBLL().delete(id);
+        }
+    }
+
+    [Fact]
+    public void ProgramNoteSaved()
+    {
+        var programs = new ProgramBLL();
+        var program = new Program { Meetingid = 1, UserName = "admin", StartTime = DateTime.Now, FileName = "a.wmv", Type = "WMV" };
+        programs.add(program);
+        try
+        {
+            var site = Admin();
+            site.Get("Replay/ProgramDetail.aspx?programId=" + program.Id);
+            const string c = "ctl00$ContentPlaceHolder1$ProgramDetailControl1$";
+            site.Post(c + "btnSave", c + "txtNote", N);
+            Assert.Equal(N, programs.GetById(program.Id.ToString()).Description);
+        }
+        finally
+        {
+            programs.delete(program.Id);
+        }
+    }
+
+    [Fact]
+    public void PortalUrlOpensTheEntryPage()
+    {
+        int id = Meeting(DateTime.Today.AddDays(1));
+        try
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Site.Root + "WebServices/MeetingService.asmx");
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=utf-8";
+            request.Headers["SOAPAction"] = "\"http://meetings.example/GetMeetingRoomUrl\"";
+            const string ns = " xmlns=\"http://meetings.example/\"";
+            using (var w = new StreamWriter(request.GetRequestStream()))
+                w.Write("<Envelope xmlns=\"http://schemas.xmlsoap.org/soap/envelope/\"><Header><SuperVSoapheader" + ns + "><username>admin</username><password>admin</password></SuperVSoapheader></Header>"
+                    + "<Body><GetMeetingRoomUrl" + ns + "><roomId>" + id + "</roomId><displayName>" + N + "</displayName><directEnter>false</directEnter><throughFirewall>false</throughFirewall></GetMeetingRoomUrl></Body></Envelope>");
+            string response = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
+            string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].TrimEnd('<', '/'));
+            File.WriteAllText("/tmp/h7/dbg.txt", url + "\n" + new Site().Get(url)); Assert.Contains("ContentPlaceHolder1$btnEnter", File.ReadAllText("/tmp/h7/dbg.txt"));
+        }
+        finally
+        {
+            new MeetingRoomBLL().delete(id);
+        }
+    }
+
+    [Fact]
+    public void ClientVoteListShowsThatMeetingsVotes()
+    {
+        var votes = new VotetblBLL();
+        var vote = new Votetbl { Votename = N, Meetingid = "7" + N, Operator = "admin", DateCreate = DateTime.Now };
+        votes.add(vote);
+        try
+        {
+            Assert.Contains(N, new Site().Get("Vote/VoteList.aspx?meetingID=7" + N + "&operator=admin&language=english"));
+        }
+        finally
+        {
+            votes.delete(vote.Voteid);
+        }
+    }
+
+    [Fact]
+    public void HistoryBeforeADateCleared()
+    {
+        var rooms = new MeetingRoomBLL();
+        int id = Meeting(new DateTime(2001, 1, 1, 10, 0, 0));
+        MeetingRoom room = rooms.GetById(id.ToString());
+        room.ChangeFlag = 12;
+        rooms.update(room);
+        var site = Admin();
+        site.Get("Settings/HistoryDataClear.aspx");
+        const string c = "ctl00$ContentPlaceHolder1$HistoryDataClearControl1$";
+        site.Post(c + "btnClear", c + "txtDateFrom", "2001-01-01", c + "txtDateTo", "2001-01-02");
+        Assert.Null(rooms.GetById(id.ToString()));
+    }
+}
