@@ -10,6 +10,8 @@ using System.Text.RegularExpressions;
 public class Site
 {
     public const string Root = "http://127.0.0.1:8080/";
+    // The local SMTP sink on 127.0.0.1:25 (the port the code sends to) keeps each mail as a file here.
+    public const string MailDir = "/tmp/quarivia-mail";
     private static readonly object started = new object();
     private static bool running;
     private readonly CookieContainer cookies = new CookieContainer();
@@ -27,6 +29,11 @@ public class Site
                 while (!File.Exists(Path.Combine(dir, "QuariVia.sln"))) dir = Path.GetDirectoryName(dir);
                 Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(dir, "004_QuariVia", "start.sh")) { UseShellExecute = false });
                 p.WaitForExit();
+            }
+            if (!running)
+            {
+                Directory.CreateDirectory(MailDir + "/cur"); Directory.CreateDirectory(MailDir + "/new"); Directory.CreateDirectory(MailDir + "/tmp");
+                Process.Start(new ProcessStartInfo("bash", "-c \"ss -ltn | grep -q '127.0.0.1:25 ' || setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + MailDir + " >/dev/null 2>&1 &\"") { UseShellExecute = false }).WaitForExit();
             }
             running = true;
         }
@@ -76,6 +83,18 @@ public class Site
             Url = response.ResponseUri;
             return Html = reader.ReadToEnd();
         }
+    }
+
+    // The mails the sink has received that mention the given text.
+    public static List<string> Mails(string text)
+    {
+        var found = new List<string>();
+        foreach (string f in Directory.GetFiles(MailDir + "/new"))
+        {
+            string mail = File.ReadAllText(f);
+            if (mail.Contains(text)) found.Add(mail);
+        }
+        return found;
     }
 
     public string Login(string user, string password)

@@ -101,8 +101,8 @@ public class SiteIssue7Tests
                 w.Write("<Envelope xmlns=\"http://schemas.xmlsoap.org/soap/envelope/\"><Header><SuperVSoapheader" + ns + "><username>admin</username><password>admin</password></SuperVSoapheader></Header>"
                     + "<Body><GetMeetingRoomUrl" + ns + "><roomId>" + id + "</roomId><displayName>" + N + "</displayName><directEnter>false</directEnter><throughFirewall>false</throughFirewall></GetMeetingRoomUrl></Body></Envelope>");
             string response = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
-            string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].TrimEnd('<', '/'));
-            File.WriteAllText("/tmp/h7/dbg.txt", url + "\n" + new Site().Get(url)); Assert.Contains("ContentPlaceHolder1$btnEnter", File.ReadAllText("/tmp/h7/dbg.txt"));
+            string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].Split('<')[0]);
+            Assert.Contains("ContentPlaceHolder1$btnEnter", new Site().Get(url));
         }
         finally
         {
