@@ -343,6 +343,9 @@ CREATE TABLE VoteItemtbl (
   Operator varchar(255),
   PRIMARY KEY (ID)
 );
+-- each vote cast (a VoteItemtbl row) counts for its item; the code only reads ResultTbl.itemcount
+CREATE TRIGGER VoteItemtbl_count AFTER INSERT ON VoteItemtbl FOR EACH ROW
+  UPDATE ResultTbl SET itemcount = itemcount + 1 WHERE itemID = NEW.itemID;
 CREATE TABLE Votetbl (
   voteID int NOT NULL AUTO_INCREMENT,
   Votename varchar(255),

@@ -17,6 +17,19 @@ public class Site
     private readonly CookieContainer cookies = new CookieContainer();
     public string Html { get; private set; }
     public Uri Url { get; private set; }
+    // The browser's User-Agent when set (the pages before the meeting client go on only in Internet Explorer).
+    public string UserAgent { get; set; }
+
+    // Another window of the same browser (same cookies), e.g. a popup's frame beside the page that opened it.
+    public Site Window()
+    {
+        return new Site(cookies) { UserAgent = UserAgent };
+    }
+
+    private Site(CookieContainer shared)
+    {
+        cookies = shared;
+    }
 
     // Starts the site with the README's start command unless it already answers.
     public Site()
@@ -25,9 +38,7 @@ public class Site
         {
             if (!running && !Answers())
             {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(dir, "QuariVia.sln"))) dir = Path.GetDirectoryName(dir);
-                Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(dir, "004_QuariVia", "start.sh")) { UseShellExecute = false });
+                Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Dir, "004_QuariVia", "start.sh")) { UseShellExecute = false });
                 p.WaitForExit();
             }
             if (!running)
@@ -36,6 +47,17 @@ public class Site
                 Process.Start(new ProcessStartInfo("bash", "-c \"ss -ltn | grep -q '127.0.0.1:25 ' || setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + MailDir + " >/dev/null 2>&1 &\"") { UseShellExecute = false }).WaitForExit();
             }
             running = true;
+        }
+    }
+
+    // The repository's root folder.
+    public static string Dir
+    {
+        get
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "QuariVia.slnx"))) dir = Path.GetDirectoryName(dir);
+            return dir;
         }
     }
 
@@ -73,6 +95,7 @@ public class Site
     private string Send(HttpWebRequest request, byte[] body)
     {
         request.CookieContainer = cookies;
+        request.UserAgent = UserAgent;
         if (body != null) using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
         HttpWebResponse response;
         try { response = (HttpWebResponse)request.GetResponse(); }
@@ -95,6 +118,28 @@ public class Site
             if (mail.Contains(text)) found.Add(mail);
         }
         return found;
+    }
+
+    // Posts the current page's form as multipart/form-data with one file, as a file input sends it.
+    public string PostFile(string button, string fileField, string fileName, byte[] file)
+    {
+        const string b = "b0undary";
+        var body = new MemoryStream();
+        Action<string> w = t => { byte[] x = Encoding.UTF8.GetBytes(t); body.Write(x, 0, x.Length); };
+        foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+        {
+            Match n = Regex.Match(m.Value, "name=\"([^\"]*)\""), v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+            if (n.Success) w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + WebUtility.HtmlDecode(n.Groups[1].Value) + "\"\r\n\r\n" + WebUtility.HtmlDecode(v.Groups[1].Value) + "\r\n");
+        }
+        w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + button + "\"\r\n\r\nx\r\n");
+        w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+        body.Write(file, 0, file.Length);
+        w("\r\n--" + b + "--\r\n");
+        Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"");
+        var request = (HttpWebRequest)WebRequest.Create(new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value)));
+        request.Method = "POST";
+        request.ContentType = "multipart/form-data; boundary=" + b;
+        return Send(request, body.ToArray());
     }
 
     public string Login(string user, string password)

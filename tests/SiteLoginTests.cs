@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 1 through the started site: the seeded administrator logs in; a wrong password shows the error text.
+// Job 1 and 2 through the started site: log in by name and alias, refusals with their texts, log out, phone login.
 public class SiteLoginTests
 {
     [Fact]
@@ -8,10 +8,28 @@ public class SiteLoginTests
     {
         var wrong = new Site();
         Assert.Contains("Wrong user name or password", wrong.Login("admin", "nope"));
+        string empty = wrong.Login("", "");
+        Assert.Contains("Please enter the user name", empty);
+        Assert.Contains("Please enter the password", empty);
 
         var site = new Site();
         site.Login("admin", "admin");
         Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
         Assert.Contains("btnExit", site.Html);
+    }
+
+    [Fact]
+    public void AliasLogsInAndOutAndOnThePhone()
+    {
+        var site = new Site();
+        Assert.Contains("Welcome, admin", site.Login("Administrator", "admin"));
+        Assert.DoesNotContain("Welcome, admin", site.Post(null, "__EVENTTARGET", "ctl00$TopControl1$lbtExit"));
+        site.Get("Users/PersonalInfo.aspx");
+        Assert.EndsWith("/Login.aspx", site.Url.AbsolutePath);
+
+        site.Get("Phone.aspx");
+        const string p = "PhoneUserLoginControl1$";
+        site.Post(p + "btnSubmit", p + "txtUserName", "admin", p + "txtPassword", "admin");
+        Assert.EndsWith("/SelectPhoneEntrance.aspx", site.Url.AbsolutePath);
     }
 }

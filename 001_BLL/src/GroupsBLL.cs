@@ -49,12 +49,12 @@ namespace BLL
         }
 
         /// <summary>
-        /// Returns the lowest GroupID over all users; an empty table makes GetTop return null and
-        /// this line throw.
+        /// Returns the highest GroupID over all users (the group just added); an empty table makes
+        /// GetTop return null and this line throw.
         /// </summary>
         public int GetTopGroupID()
         {
-            return this.dal.GetTop(null, "order by GroupID asc").Groupid;
+            return this.dal.GetTop(null, "order by GroupID desc").Groupid;
         }
 
         public void ExecuteSQLDeleteGroup(int groupId)

@@ -10,7 +10,10 @@ namespace SuperVComponents
         /// <summary>在页面上弹出浏览器提示框（整页回发与 UpdatePanel 异步回发都可）</summary>
         public static void PopAlertWindow(string message, Page page)
         {
-            ScriptManager.RegisterStartupScript(page, typeof(Page), "PopAlertWindow", "alert('" + HttpUtility.JavaScriptStringEncode(message) + "');", true);
+            string script = "alert('" + HttpUtility.JavaScriptStringEncode(message) + "');";
+            // Mono's ScriptManager registers nothing on a page without a ScriptManager
+            if (ScriptManager.GetCurrent(page) == null) page.ClientScript.RegisterStartupScript(typeof(Page), "PopAlertWindow", script, true);
+            else ScriptManager.RegisterStartupScript(page, typeof(Page), "PopAlertWindow", script, true);
         }
     }
 

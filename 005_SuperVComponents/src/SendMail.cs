@@ -14,7 +14,7 @@ namespace SuperVComponents
         public string EmailBody { get; set; }
         public string FromEmailAddress { get; set; }
         public string FromEmailPassword { get; set; }
-        /// <summary>收件人，多个用逗号分隔</summary>
+        /// <summary>收件人，多个用逗号分隔（可以逗号结尾）</summary>
         public string ToEmailAddress { get; set; }
         /// <summary>发件人显示名</summary>
         public string EmailPersonName { get; set; }
@@ -43,7 +43,7 @@ namespace SuperVComponents
             using (SmtpClient client = new SmtpClient(parms.EmailHostName, parms.EmailPort))
             {
                 message.From = new MailAddress(parms.FromEmailAddress, parms.EmailPersonName, encoding);
-                message.To.Add(parms.ToEmailAddress);
+                message.To.Add(parms.ToEmailAddress.TrimEnd(','));
                 message.Subject = parms.EmailSubject;
                 message.SubjectEncoding = encoding;
                 message.Body = parms.EmailBody;

@@ -222,7 +222,7 @@ namespace QuariVia.Vote
             try
             {
                 votetblBLL.add(votetblModel);
-                votetblModel = votetblBLL.GetTop(null, "order by voteID asc");
+                votetblModel = votetblBLL.GetTop(null, "order by voteID desc");
                 if (votetblModel != null)
                 {
                     voteidTemp = votetblModel.Voteid.ToString();

@@ -16,7 +16,8 @@ namespace QuariVia.Vote
         protected void Page_Load(object sender, EventArgs e)
         {
             // The meeting client enters the vote pages here with meetingID, operator and language in the query string.
-            if (Request.QueryString["meetingID"] != null)
+            // (Voting.aspx transfers here with meetingID but no operator: that keeps the session's)
+            if (Request.QueryString["operator"] != null)
             {
                 Session["MeetingID"] = Request.QueryString["meetingID"];
                 Session["Operator"] = Request.QueryString["operator"];

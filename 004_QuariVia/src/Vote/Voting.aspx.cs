@@ -181,7 +181,7 @@ ResourceManager.GetString("Day", language) + "</font><br>'+'<font style=font-siz
                                 "\t\t\t\t\t\t\t\t\t{\r\n" +
                                 "\t\t\t\t\t\t\t\t\t\tclearTimeout(timerID); \r\n" +
                                 "\t\t\t\t\t\t\t\t\t\twindow.parent.document.title = 'top.opener=null;top.close();';\r\n" +
-                                "                                        window.location = 'VoteEnd.aspx?top=" + voteid + "';\r\n" +
+                                "                                        window.location = 'VoteEnd.aspx?top=" + voteid + "&language=" + language + "';\r\n" +
                                 "\t\t\t\t\t\t\t\t\t}\r\n" +
                                 "\t\t\t\t\t\t\t\t}\r\n" +
                             "\t\t\t\t\t\t </script>";
