@@ -6,6 +6,9 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
+// The site tests share one site and one database: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // Drives the started site over HTTP as a browser does: cookies, the form's hidden fields, postbacks.
 public class Site
 {
