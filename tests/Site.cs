@@ -20,6 +20,7 @@ public class Site
     private readonly CookieContainer cookies = new CookieContainer();
     public string Html { get; private set; }
     public Uri Url { get; private set; }
+    public int Status { get; private set; }
     // The browser's User-Agent when set (the pages before the meeting client go on only in Internet Explorer).
     public string UserAgent { get; set; }
 
@@ -107,6 +108,7 @@ public class Site
         using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
         {
             Url = response.ResponseUri;
+            Status = (int)response.StatusCode;
             return Html = reader.ReadToEnd();
         }
     }
