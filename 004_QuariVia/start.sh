@@ -13,7 +13,7 @@ export MONO_IOMAP=all
 nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > /tmp/quarivia-nginx/mono.log 2>&1 &
 nginx -c /tmp/quarivia-nginx/nginx.conf
 for i in $(seq 1 120); do
-    curl -s -o /dev/null http://127.0.0.1:8080/Login.aspx && break
+    curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx && break
     sleep 1
 done
 echo "Site: http://127.0.0.1:8080/"

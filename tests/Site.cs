@@ -67,8 +67,8 @@ public class Site
 
     private static bool Answers()
     {
-        try { ((HttpWebRequest)WebRequest.Create(Root + "Error.aspx")).GetResponse().Close(); return true; }
-        catch (WebException e) { return e.Response != null; }
+        try { ((HttpWebRequest)WebRequest.Create(Root + "Login.aspx")).GetResponse().Close(); return true; }
+        catch (WebException) { return false; }
     }
 
     public string Get(string path)
