@@ -19,6 +19,7 @@ public class WebServicesTests
     // Calls a method with name/value argument pairs and returns its result text ("" for an empty answer).
     internal static string Soap(string service, string password, string method, params object[] args)
     {
+        new Site(); // starts the site unless it answers
         string url = Site.Root + "WebServices/" + service + ".asmx";
         var client = new WebClient { Encoding = Encoding.UTF8 };
         string ns;
