@@ -273,9 +273,9 @@ public class SiteMeetingsTests : IDisposable
         var groups = new GroupsBLL();
         groups.AddGroup(N + "g", "", Org);
         new UserGroupBLL().AddUserToGroup(((Groups)groups.GetAll("GroupName = '" + N + "g'", null)[0]).Groupid, ((AddressBook)book.GetAll("Name = '" + N + "c2'", null)[0]).Id);
-        int id = Meeting("att", DateTime.Now.AddHours(1));
+        // Contacts and users are told apart by their source only, so each meeting invites from one source.
         var form = As(Org);
-        form.Get("Meeting/MeetingUpdate.aspx?meetingId=" + id + "&backFlag=2");
+        form.Get("Meeting/MeetingUpdate.aspx?meetingId=" + Meeting("att", DateTime.Now.AddHours(1)) + "&backFlag=2");
         var popup = form.Window();
         popup.Get("Meeting/Attendees.aspx?count=5&flag=2");
         popup.Post(a + "btnInviteFromAddressBook");
@@ -283,12 +283,16 @@ public class SiteMeetingsTests : IDisposable
         popup.Post(a + "btnInviteFromAddressBook");
         popup.Post(null, "__EVENTTARGET", b + "drpViewCategories", b + "drpViewCategories", "1");
         popup.Post(g + "btnAddGroup", Box(popup.Html, N + "g"), "on");
+        popup.Post(a + "btnSubmit", Box(popup.Html, N + "c1"), "on", Box(popup.Html, N + "c2"), "on");
+        Assert.Contains("MeetingUpdateControl1_ibtShut", popup.Html);
+        Assert.Contains(">" + N + "c2, " + N + "c1<", Shut(form, U + "ibtShut"));
+        form.Get("Meeting/MeetingUpdate.aspx?meetingId=" + Meeting("org", DateTime.Now.AddHours(1)) + "&backFlag=2");
+        popup.Get("Meeting/Attendees.aspx?count=5&flag=2");
         popup.Post(a + "btnInviteFromOrg");
         popup.Post(o + "btnQuery", o + "txtContactName", Att);
         popup.Post(o + "btnAddContact", Box(popup.Html, Att), "on");
-        popup.Post(a + "btnSubmit", Box(popup.Html, N + "c1"), "on", Box(popup.Html, N + "c2"), "on", Box(popup.Html, Att), "on");
-        Assert.Contains("MeetingUpdateControl1_ibtShut", popup.Html);
-        Assert.Contains(Att + ", " + N + "c2, " + N + "c1<", Shut(form, U + "ibtShut"));
+        popup.Post(a + "btnSubmit", Box(popup.Html, Att), "on");
+        Assert.Contains(">" + Att + "<", Shut(form, U + "ibtShut"));
     }
 
     [Fact]

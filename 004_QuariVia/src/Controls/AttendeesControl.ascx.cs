@@ -105,7 +105,7 @@ namespace QuariVia.Controls
                 if (ckb.Checked == true)
                 {
                     AttendeesBLL attendeesBLL = new AttendeesBLL();
-                    if (!attendeesBLL.CheckIfInvited(int.Parse(lvAttendees.DataKeys[i].Value.ToString()), meetingId))
+                    if (!attendeesBLL.CheckIfInvited(attendeesBLL.GetById(lvAttendees.DataKeys[i].Value.ToString()).Contactid, meetingId))
                     {
                         attendeesBLL.InviteAttendee(int.Parse(lvAttendees.DataKeys[i].Value.ToString()));
                     }
