@@ -360,6 +360,9 @@ CREATE TABLE Votetbl (
   Pub tinyint unsigned NOT NULL DEFAULT 0,
   PRIMARY KEY (voteID)
 );
+-- Each vote gets its abstain item (ItemName '弃权'), which VotetblBLL.GetItemID and VoteClient's abstain button count on.
+CREATE TRIGGER Votetbl_abstain AFTER INSERT ON Votetbl FOR EACH ROW
+  INSERT INTO ResultTbl (voteID, ItemName, itemcount) VALUES (NEW.voteID, '弃权', 0);
 CREATE TABLE FileUser (
   ID int NOT NULL AUTO_INCREMENT,
   MeetingID int NOT NULL DEFAULT 0,

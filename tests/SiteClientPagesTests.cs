@@ -110,8 +110,8 @@ public class SiteClientPagesTests
             Assert.Contains("option is too long", op.Post("cmd_Submit", "txt_Describe", N, "txt_Content1", new string('r', 51), "txt_Content2", "Blue"));
             Assert.Contains(N, op.Post("cmd_Submit", "txt_Describe", N, "txt_Content1", "Red", "txt_Content2", "Blue"));
             int vote = ((Votetbl)new VotetblBLL().GetVoteList(id.ToString())[0]).Voteid;
-            var items = new ResultTblBLL().GetVoteResult(vote);
-            string red = ((ResultTbl)items[0]).Itemid.ToString(), blue = ((ResultTbl)items[1]).Itemid.ToString();
+            var items = new ResultTblBLL().GetVoteResult(vote); // the abstain item first, then the vote's own
+            string red = ((ResultTbl)items[1]).Itemid.ToString(), blue = ((ResultTbl)items[2]).Itemid.ToString();
             Func<string, string, string> cast = (who, item) =>
             {
                 var s = new Site();
@@ -125,6 +125,9 @@ public class SiteClientPagesTests
             Assert.Contains("cmd_Stop", op.Post("cmd_Vote", "rbl_VoteItems", red));
             cast("alice", red);
             Assert.Contains("already voted", cast("alice", blue));
+            var bob = new Site();
+            bob.Get("Vote/VoteClient.aspx?top=" + vote + "&operator=bob&language=english&meetingID=" + id);
+            bob.Post("cmd_Abstain");
             limit("3"); // one vote per address
             cast("carol", blue);
             Assert.Contains("already voted", cast("dave", red));
@@ -132,8 +135,9 @@ public class SiteClientPagesTests
             Assert.Contains("vote has ended", cast("erin", blue));
             op.Get(entry);
             op.Post(null, "__EVENTTARGET", list + "lbtView");
-            Assert.Matches("Red</td>\\s*<td>.*?67%</td>\\s*<td>2</td>", op.Html);
-            Assert.Matches("Blue</td>\\s*<td>.*?33%</td>\\s*<td>1</td>", op.Html);
+            Assert.Matches("Red</td>\\s*<td>.*?50%</td>\\s*<td>2</td>", op.Html);
+            Assert.Matches("Blue</td>\\s*<td>.*?25%</td>\\s*<td>1</td>", op.Html);
+            Assert.Matches("Abstain</td>\\s*<td>.*?25%</td>\\s*<td>1</td>", op.Html);
             op.Get(entry);
             Assert.DoesNotContain(N, op.Post(null, "__EVENTTARGET", list + "lbtDelete"));
         }
