@@ -191,6 +191,9 @@ public class SiteAccountsTests
             int group = ((Groups)groups.GetByContractUser(u.UserName, "")[0]).Groupid;
             Assert.True(members.InGroup(contact, group));
             site.Post(g + "btnEdit", g + "lvGroupList$ctl01$CheckBoxSelectAllItems", "on");
+            site.Post(null, "__EVENTTARGET", e + "lvContactList$ctl01$lbtName");
+            site.Post(P + "UpdateContactControl1$btnCancel");
+            Assert.Equal("?groupId=" + group, site.Url.Query);
             Assert.Contains(N + "r", site.Post(e + "btnSubmit", e + "txtName", N + "r"));
             Assert.False(members.InGroup(contact, group));
             Assert.DoesNotContain(N + "r", site.Post(g + "btnDelete", g + "lvGroupList$ctl01$CheckBoxSelectAllItems", "on"));

@@ -285,5 +285,13 @@ public class SiteAdminTests
         var site = new Site();
         Assert.Contains("href=\"help/help.htm\"", site.Get("Help.aspx"));
         Assert.Contains("<h1>Help</h1>", site.Get("help/help.htm"));
+        const string l = "ctl00$MainMenu$drpLanguage";
+        foreach (string language in new[] { "zh-cn", "en-us" })
+        {
+            site.Get("Help.aspx");
+            MatchCollection documents = Regex.Matches(site.Post(null, "__EVENTTARGET", l, l, language), "href=\"(Download/[^\"]+)\"");
+            Assert.Equal(2, documents.Count);
+            foreach (Match document in documents) Assert.StartsWith("%PDF", new Site().Get(document.Groups[1].Value));
+        }
     }
 }

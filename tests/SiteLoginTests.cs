@@ -16,6 +16,10 @@ public class SiteLoginTests
         site.Login("admin", "admin");
         Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
         Assert.Contains("btnExit", site.Html);
+        // A menu header's text collapses it, in the user menu and in the admin menu.
+        Assert.Contains("alt=\"Expand Meetings\"", site.Post(null, "__EVENTTARGET", "ctl00$MainMenu$tvMenu", "__EVENTARGUMENT", "sel|0"));
+        site.Get("Settings/SystemSettings.aspx");
+        Assert.Contains("alt=\"Expand Organisation\"", site.Post(null, "__EVENTTARGET", "ctl00$AdminMenuControl1$tvMenu", "__EVENTARGUMENT", "sel|0"));
     }
 
     [Fact]
@@ -31,5 +35,8 @@ public class SiteLoginTests
         const string p = "PhoneUserLoginControl1$";
         site.Post(p + "btnSubmit", p + "txtUserName", "admin", p + "txtPassword", "admin");
         Assert.EndsWith("/SelectPhoneEntrance.aspx", site.Url.AbsolutePath);
+        Assert.Contains("#EXTM3U", site.Post("btnApple"));
+        site.Get("SelectPhoneEntrance.aspx");
+        Assert.Contains("<asx", site.Post("btnLenovo"));
     }
 }

@@ -168,6 +168,11 @@ public class SiteMeetingsTests : IDisposable
         Assert.DoesNotContain("ExecuteCmd", site.Html);
         site.Post(c + "btnEnter", c + "txtNickName", N, c + "txtMeetingPwd", "rp");
         Assert.Contains("-user " + N + "  -userpass  1  -meetid " + id + "  -meetpass " + Md5("rp") + " -meetname " + N + "live ", site.Html);
+        // Both setup pages hand out the client's installer (a placeholder here).
+        site.Get("Meeting/SetupOcx.aspx?meetingId=" + id);
+        Assert.StartsWith("Placeholder", site.Post(null, "__EVENTTARGET", C + "SetupOcxControl1$lbtDownload"));
+        site.Get("SuperVMeeting/SetupOcx.aspx?meetingId=" + id + "&throughFirewall=0");
+        Assert.StartsWith("Placeholder", site.Post(null, "__EVENTTARGET", "lbtDownload"));
     }
 
     [Fact]
@@ -395,8 +400,8 @@ public class SiteMeetingsTests : IDisposable
         Assert.Contains("There is no agenda", page.Get("Meeting/Agenda.aspx?meetingId=" + id + "&backFlag=2"));
         var popup = page.Window();
         popup.Get("Meeting/UpdateAgenda.aspx?meetingId=" + id);
-        popup.Post(e + "btnSubmit", e + "txtAgenda", N + " first");
-        Assert.Contains(N + " first", popup.Get("Meeting/UpdateAgenda.aspx?meetingId=" + id));
+        popup.Post(e + "btnSubmit", e + "txtAgenda", N + " R&D <plan>");
+        Assert.Contains(N + " R&amp;D &lt;plan&gt;</textarea>", popup.Get("Meeting/UpdateAgenda.aspx?meetingId=" + id));
         popup.Post(e + "btnSubmit", e + "txtAgenda", N + " second");
         Assert.Contains(N + " second", Shut(page, C + "AgendaControl1$ibtShut"));
     }
@@ -406,8 +411,10 @@ public class SiteMeetingsTests : IDisposable
     {
         const string u = "UploadFileControl1$", f = C + "MeetingFilesControl1$";
         int id = Meeting("files", DateTime.Now.AddHours(1));
-        string dir = Path.Combine(Site.Dir, "004_QuariVia", "src", "UploadFiles", id.ToString()), video = Path.Combine(Path.GetTempPath(), N + ".avi");
+        string dir = Path.Combine(Site.Dir, "004_QuariVia", "src", "UploadFiles", id.ToString()), video = Path.Combine(Path.GetTempPath(), N + ".avi"), real = Path.ChangeExtension(video, ".rm");
         Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -f lavfi -i testsrc=duration=1:size=64x48:rate=5 -y " + video) { UseShellExecute = false }).WaitForExit();
+        // RealMedia is converted by mencoder, the rest by ffmpeg.
+        Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -f lavfi -i testsrc=duration=1:size=64x48:rate=5 -f lavfi -i sine=duration=1 -c:v rv10 -c:a ac3 -y " + real) { UseShellExecute = false }).WaitForExit();
         try
         {
             var page = As(Org);
@@ -417,15 +424,19 @@ public class SiteMeetingsTests : IDisposable
             popup.PostFile(u + "btnUpload", u + "fuUploadFile", "clip.avi", File.ReadAllBytes(video));
             Assert.True(new FileInfo(Path.Combine(dir, Org, "clip.flv")).Length > 0);
             popup.Get("Meeting/UploadMeetingFiles.aspx?meetingId=" + id);
+            popup.PostFile(u + "btnUpload", u + "fuUploadFile", "real.rm", File.ReadAllBytes(real));
+            Assert.True(new FileInfo(Path.Combine(dir, Org, "real.flv")).Length > 0);
+            popup.Get("Meeting/UploadMeetingFiles.aspx?meetingId=" + id);
             Assert.Contains("exceeds the size limit", popup.PostFile(u + "btnUpload", u + "fuUploadFile", "big.txt", new byte[21 << 20]));
             Shut(page, f + "ibtShutUploadFile");
             Assert.DoesNotContain("big.txt", page.Html);
-            Assert.DoesNotContain("clip.avi", page.Post(f + "btnDelete", Box(page.Html, "clip.avi"), "on"));
+            Assert.DoesNotContain("clip.avi", page.Post(f + "btnDelete", Box(page.Html, "clip.avi"), "on", Box(page.Html, "real.rm"), "on"));
             Assert.Empty(new FilesBLL().GetFilesListForAdmin(id));
         }
         finally
         {
             File.Delete(video);
+            File.Delete(real);
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
     }
@@ -434,7 +445,7 @@ public class SiteMeetingsTests : IDisposable
     public void MyReportsShowTheMeetingsLogAndMyUseBetweenDatesExportedToExcel()
     {
         const string r = C + "MyReportsControl1$";
-        int id = Meeting("rep", DateTime.Now.AddHours(1));
+        int id = Meeting("rep", DateTime.Today.AddHours(1)); // held today: a range that ends today takes it in
         Meetinglog log = Log(id);
         try
         {
@@ -443,7 +454,7 @@ public class SiteMeetingsTests : IDisposable
             site.Post(r + "btnQuery", r + "txtMeetingName", N + "rep");
             Assert.Contains(Att, site.Post(null, "__EVENTTARGET", r + "lvMeetingsList$ctl01$lbtStat"));
             Assert.DoesNotContain(N + "rep", site.Get("Meeting/MyUseReport.aspx?statFrom=2001-01-01&statTo=2001-01-02"));
-            Assert.Contains(N + "rep", site.Get("Meeting/MyUseReport.aspx?statFrom=" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "&statTo=" + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd")));
+            Assert.Contains(N + "rep", site.Get("Meeting/MyUseReport.aspx?statFrom=" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "&statTo=" + DateTime.Today.ToString("yyyy-MM-dd")));
             string excel = site.Post(C + "UseReportControl1$btnExcel");
             Assert.StartsWith("<table", excel);
             Assert.Contains(N + "rep", excel);
@@ -458,7 +469,7 @@ public class SiteMeetingsTests : IDisposable
     public void AdminReportsShowRoomUseAMeetingsReportAndUseBetweenDates()
     {
         const string r = C + "MeetingRoomUseReportControl1$", s = C + "StatTimeSettingControl1$";
-        int id = Meeting("adm", DateTime.Now.AddHours(1));
+        int id = Meeting("adm", DateTime.Today.AddHours(1));
         Meetinglog log = Log(id);
         try
         {
@@ -467,7 +478,7 @@ public class SiteMeetingsTests : IDisposable
             admin.Post(r + "btnQuery", r + "txtMeetingName", N + "adm");
             Assert.Contains(Att, admin.Post(null, "__EVENTTARGET", r + "lvMeetingsList$ctl01$lbtStat"));
             admin.Get("Meeting/SetStatTime.aspx");
-            admin.Post(s + "btnGetReport", s + "txtStatFrom", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), s + "txtStatTo", DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"));
+            admin.Post(s + "btnGetReport", s + "txtStatFrom", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), s + "txtStatTo", DateTime.Today.ToString("yyyy-MM-dd"));
             Assert.Contains(N + "adm", admin.Html);
         }
         finally
@@ -485,9 +496,9 @@ public class SiteMeetingsTests : IDisposable
         form.Post(C + "MyMeetingsControl1$btnNewMeeting");
         var popup = form.Window();
         popup.Get("Meeting/Attendees.aspx?count=0&flag=1");
-        popup.Post(p + "btnAddAttendee", p + "txtName", N + "x", p + "txtEmail", N + "x@localhost", p + "txtTelephone", "");
-        popup.Post(p + "btnSubmit", Box(popup.Html, N + "x"), "on");
-        Assert.Contains(N + "x<", Shut(form, a + "ibtShut"));
+        foreach (string typed in new[] { "x", "y" }) popup.Post(p + "btnAddAttendee", p + "txtName", N + typed, p + "txtEmail", N + typed + "@localhost", p + "txtTelephone", "");
+        popup.Post(p + "btnSubmit", Box(popup.Html, N + "x"), "on", Box(popup.Html, N + "y"), "on");
+        Assert.Matches(N + "y, " + N + "x<|" + N + "x, " + N + "y<", Shut(form, a + "ibtShut"));
         DateTime start = DateTime.Today.AddDays(2).AddHours(10);
         form.Post(a + "btnSubmit", Fields(a, N + "full", start));
         int id = Id(form);
@@ -519,10 +530,21 @@ public class SiteMeetingsTests : IDisposable
     public void TemplateCopyEditedInItsThreePopupsAndMade()
     {
         const string t = C + "MeetingTemplateControl1$", b = "EditMeetingBasicInformationControl1$", m = "EditMeetingTimeControl1$", p = "EditMeetingParametersControl1$";
+        Users org = users.GetByUserName(Org);
+        org.AmountOfAttendee = 5; // below the shipped template's 10: the check offers to edit a copy, which is left
+        users.update(org);
         var form = As(Org);
+        form.Get("Meeting/SelectTemplate.aspx?backFlag=2");
+        form.Post(null, "__EVENTTARGET", T + "lbtAddMeeting");
+        form.Post(null, "__EVENTTARGET", C + "CheckAttendeesCountControl1$lbtEdit");
+        Assert.EndsWith("/Meeting/MeetingTemplate.aspx", form.Url.AbsolutePath);
+        string left = Regex.Match(form.Url.Query, @"tempId=(\d+)").Groups[1].Value;
+        org.AmountOfAttendee = 50;
+        users.update(org);
         form.Get("Meeting/SelectTemplate.aspx?backFlag=2");
         form.Post(null, "__EVENTTARGET", T + "lbtSelected");
         string temp = "?tempId=" + Regex.Match(form.Url.Query, @"tempId=(\d+)").Groups[1].Value;
+        Assert.NotEqual("?tempId=" + left, temp);
         var popup = form.Window();
         popup.Get("Meeting/EditMeetingBasicInformation.aspx" + temp);
         popup.Post(b + "btnSubmit", b + "txtMeetingTheme", N + "copy", b + "txtAttendeeCount", "6", b + "txtChairmanPwd", "cp", b + "txtMeetingPwd", "rp", b + "txtVisitorPwd", "vp", b + "chkNeedPwd", "on", b + "rblOpen", "0");

@@ -46,7 +46,7 @@ namespace BLL
 		}
         public Model.MeetingTemp GetEditMeetingTemp(string userName)
         {
-            return dal.GetTop("ContractUser = '" + EscapeSql(userName) + "'","order by TempID asc");
+            return dal.GetTop("ContractUser = '" + EscapeSql(userName) + "'","order by TempID desc");
         }
 		public void AddMeetingTemp(string meetingTheme, string adminPwdMD5,string adminPwd,string roomPwdMD5,string roomPwd,
                                     string visitorPwdMD5, string visitorPwd, string guestFlag,int nonOpen,

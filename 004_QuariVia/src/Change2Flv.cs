@@ -75,7 +75,7 @@ namespace QuariVia
                 p.StartInfo.FileName = mencoderPath;
                 p.StartInfo.Arguments = (" \"" + StripQuotes(vFileName) + "\" -o \"" + StripQuotes(filePath) + "\"" +
                 " -of lavf -ofps 12 -oac mp3lame -lameopts abr:br=32 -ovc lavc -lavcopts vcodec=flv:vbitrate=256" +
-                ":mbd=1:mv0:trell:v4mv:cbp:last_pred=3:dia=-1:cmp=0:vb_strategy=0 -vf scale=320:-3 -srate 22050");
+                ":mbd=1:trell:v4mv:last_pred=3:dia=-1:cmp=0:vb_strategy=0:o=mpv_flags=+mv0+cbp_rd -vf scale=320:-3 -srate 22050");
                 p.Start();
                 p.WaitForExit();
                 p.Close();

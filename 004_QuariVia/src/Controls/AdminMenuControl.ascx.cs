@@ -141,6 +141,7 @@ namespace QuariVia.Controls {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         protected void tvMenu_SelectedNodeChanged(object sender, EventArgs e) {
+            if (tvMenu.SelectedNode == null) return;
             if (!String.IsNullOrEmpty(tvMenu.SelectedNode.Value)
                 && (tvMenu.SelectedNode.Value != tvMenu.SelectedNode.Text) && (tvMenu.SelectedNode.Value != "1")) {
                 Response.Redirect(tvMenu.SelectedNode.Value);

@@ -55,7 +55,7 @@ namespace QuariVia.Controls
             agenda = agendaBll.GetByMeetingId(meetingId);
             if (agenda != null)
             {
-                txtAgenda.Text = Server.HtmlEncode(agenda.AgendaContent);
+                txtAgenda.Text = Server.HtmlDecode(agenda.AgendaContent);
             }
         }
         /// <summary>

@@ -105,7 +105,8 @@ namespace QuariVia.Controls
                 if (ckb.Checked == true)
                 {
                     AttendeesBLL attendeesBLL = new AttendeesBLL();
-                    if (!attendeesBLL.CheckIfInvited(attendeesBLL.GetById(lvAttendees.DataKeys[i].Value.ToString()).Contactid, meetingId))
+                    int contactId = attendeesBLL.GetById(lvAttendees.DataKeys[i].Value.ToString()).Contactid;
+                    if (contactId == 0 || !attendeesBLL.CheckIfInvited(contactId, meetingId))
                     {
                         attendeesBLL.InviteAttendee(int.Parse(lvAttendees.DataKeys[i].Value.ToString()));
                     }

@@ -193,7 +193,7 @@ namespace QuariVia.Controls
 
             MeetingTempBLL meetingTempBLL = new MeetingTempBLL();
             meetingTempBLL.AddMeetingTemp(meetingTemplate.MeetingName, strSalt, EnpasswordForRead, strEnSalt, EnpasswordForWrite, EnwhiteBoardPassword, EnapplicationPassword, meetingTemplate.Members, int.Parse(meetingTemplate.EveryOne.ToString()), beginDateTime, endDateTime,
-                int.Parse(meetingTemplate.Brief.ToString()), int.Parse(meetingTemplate.Bandwidth.ToString()), meetingTemplate.VideoCount, meetingTemplate.Videocfg, meetingTemplate.ContractUser, int.Parse(meetingTemplate.MeetingType), int.Parse(meetingTemplate.Scene.ToString()));
+                int.Parse(meetingTemplate.Brief.ToString()), int.Parse(meetingTemplate.Bandwidth.ToString()), meetingTemplate.VideoCount, meetingTemplate.Videocfg, userName, int.Parse(meetingTemplate.MeetingType), int.Parse(meetingTemplate.Scene.ToString()));
         }
 
         protected void LoadAttendeesTemplate(int templateId, int meetingId)

@@ -102,7 +102,7 @@ namespace QuariVia.Controls
             Response.Redirect("SendNotice.aspx?meetingId=" + meetingId + "&flag=1");
         }
 
-        //放弃：删除这份复制（MeetingTempBLL.GetEditMeetingTemp 取用户最早的一份）
+        //放弃：删除这份复制
         protected void btnCancel_Click(object sender, EventArgs e)
         {
             new MeetingTempBLL().ExecuteSQLDeleteMeetingTemp(tempId);

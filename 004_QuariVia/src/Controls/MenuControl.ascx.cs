@@ -113,6 +113,7 @@ namespace QuariVia.Controls
 
         protected void tvMenu_SelectedNodeChanged(object sender, EventArgs e)
         {
+            if (tvMenu.SelectedNode == null) return;
             if (!string.IsNullOrEmpty(tvMenu.SelectedNode.Value)
                 && tvMenu.SelectedNode.Value != tvMenu.SelectedNode.Text
                 && tvMenu.SelectedNode.Value != "1")

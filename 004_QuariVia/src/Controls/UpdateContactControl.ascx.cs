@@ -116,7 +116,7 @@ namespace QuariVia.Controls
             }
             else if (backFlag == 3)
             {
-                Response.Redirect("UpdateGroup.aspx");
+                Response.Redirect("UpdateGroup.aspx?groupId=" + groupId);
             }
         }
 

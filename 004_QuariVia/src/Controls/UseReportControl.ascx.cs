@@ -56,7 +56,7 @@ namespace QuariVia.Controls
                 LoadDate();
             }
 
-            BindData(DateTime.Parse(statFrom).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Parse(statTo).ToString("yyyy-MM-dd HH:mm:ss"), userName);
+            BindData(DateTime.Parse(statFrom).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Parse(statTo).AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"), userName);
         }
 
         private void ShowText(string userlanguage)

@@ -40,7 +40,7 @@ namespace QuariVia.Controls
             {
                 LoadDate();
             }
-            BindData(DateTime.Parse(statFrom).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Parse(statTo).ToString("yyyy-MM-dd HH:mm:ss"));
+            BindData(DateTime.Parse(statFrom).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Parse(statTo).AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"));
 
         }
         /// <summary>
