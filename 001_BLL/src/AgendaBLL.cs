@@ -74,6 +74,11 @@ namespace BLL
              // The looked-up row replaces the freshly built object, so update writes back the
              // existing agenda's ID.
              agenda = this.GetByMeetingId(meetingId);
+             if (agenda == null)
+             {
+                 this.AddAgenda(meetingId, agendaContent);
+                 return;
+             }
 
             // Empty content leaves the stored agenda unchanged.
             if (agendaContent != String.Empty)
