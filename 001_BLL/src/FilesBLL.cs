@@ -206,9 +206,9 @@ namespace BLL
         public int GetMaxFileID()
         {
             string where = null;
-            // Ascending order makes GetTop return the lowest ID, despite the method's summary;
+            // Descending order makes GetTop return the highest ID, as the method's summary says;
             // with no rows the dereference of Id fails.
-            string orderBy = "order by ID asc";
+            string orderBy = "order by ID desc";
 
             int id = this.dal.GetTop(where, orderBy).Id;
             return id;
