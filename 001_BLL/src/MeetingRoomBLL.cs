@@ -1318,7 +1318,7 @@ namespace BLL
         {
             MeetingRoom meetingRoom = new MeetingRoom();
             meetingRoom = dal.GetById(roomId.ToString());
-            if (meetingRoom.OnlineCount != 0)
+            if (meetingRoom.OnlineCount == 0)
             {
                 meetingRoom.Meetingid = roomId;
                 meetingRoom.Flag = 2;
