@@ -54,7 +54,8 @@ namespace BLL
         }
         public int GetCustomizeTemplateId(string contractUser)
         {
-            return dal.GetTop("ContractUser = '" + EscapeSql(contractUser) + "' and TemplateType = 2", "order by TemplateID asc").Templateid;
+            Model.MeetingTemplate template = dal.GetTop("ContractUser = '" + EscapeSql(contractUser) + "' and TemplateType = 2", "order by TemplateID asc");
+            return template == null ? 0 : template.Templateid;
         }
 		
 		public void AddMeetingTemplate(string meetingTheme, string cascadeFlag,
