@@ -90,8 +90,8 @@ namespace BLL
         /// </summary>
         public void ServerSettings(string serverName, string serverType, string mainServerIp, string port, string virtualPath)
         {
-            Nodesetting setting = new Nodesetting();
-            setting = GetServerSetting();
+            Nodesetting existing = GetServerSetting();
+            Nodesetting setting = existing ?? new Nodesetting();
             setting.Id = 20070726;
             setting.Nodename = serverName;
             setting.Nodelevel = serverType;
@@ -105,9 +105,8 @@ namespace BLL
                 setting.Mainserveriisport = port + "/" + virtualPath;
             }
             
-            // Execution only reaches this check after the setting fields have been assigned, so
-            // this always takes the update path.
-            if (setting != null)
+            // The row is updated when it already existed, otherwise it is added.
+            if (existing != null)
             {
                 this.dal.update(setting);
             }
