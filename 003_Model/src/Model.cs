@@ -656,16 +656,14 @@ public class MeetingRoom1 : ICloneable, IMeetingRoom1
 			catch (Exception) {
 				return false;
 			}
-			// Two references count as equal here when their hash codes match; GetHashCode shows
-			// what that value is built from.
-			return (a != null) && a.GetHashCode() == this.GetHashCode();
+			// Only the meeting id decides equality; the other fields are not compared.
+			return (a != null) && this._meetingid == a.Meetingid;
 		}
 
 		public override int GetHashCode()
 		{
-			// The value comes from the runtime type's full name. It is the same for every instance
-			// of one type and does not change when a field is set.
-			return this.GetType().FullName.GetHashCode();
+			// The value comes from the meeting id alone, as Equals does; a null id gives 0.
+			return this._meetingid == null ? 0 : this._meetingid.GetHashCode();
 		}
 
 		#endregion
