@@ -170,19 +170,19 @@ namespace QuariVia.Controls
         private void LoadDefaultLongTimeMeetingUntilTime()
         {
             this.ddlYearMeetingUntil.SelectedValue = DateTime.Now.AddYears(1).Year.ToString();
-            this.ddlMonthMeetingUntil.SelectedValue = DateTime.Now.Month.ToString();
+            this.ddlMonthMeetingUntil.SelectedValue = DateTime.Now.AddYears(1).Month.ToString();
             MeetingUntilHandling();
             //msonth对应OnSelectedIndexChange事件执行后才执行，故要有msday的初始化语句
-            this.ddlDayMeetingUntil.SelectedValue = DateTime.Now.Day.ToString();
+            this.ddlDayMeetingUntil.SelectedValue = DateTime.Now.AddYears(1).Day.ToString();
         }
         //加载周期性会议的结束时间默认值
         private void LoadDefaultPeriodicUntilTime()
         {
             this.ddlYearUntil.SelectedValue = DateTime.Now.AddYears(1).Year.ToString();
-            this.ddlMonthUntil.SelectedValue = DateTime.Now.Month.ToString();
+            this.ddlMonthUntil.SelectedValue = DateTime.Now.AddYears(1).Month.ToString();
             DateUntilHandling();
             //msonth对应OnSelectedIndexChange事件执行后才执行，故要有msday的初始化语句
-            this.ddlDayUntil.SelectedValue = DateTime.Now.Day.ToString();
+            this.ddlDayUntil.SelectedValue = DateTime.Now.AddYears(1).Day.ToString();
         }
         /// <summary>
         /// 年份选择改变时的事件
