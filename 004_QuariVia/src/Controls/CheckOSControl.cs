@@ -29,7 +29,7 @@ namespace QuariVia.Controls
 
         private void CheckClient()
         {
-            String checkIE = "<script language=\"javascript\"> \r\n\t\t\t\t\t\t\t    try\r\n\t\t\t\t\t\t\t    {\r\n                                    WebInstall1.CheckInstall();\r\n                                    window.location = '" + ResolveClientUrl("~/Meeting/Welcome.aspx?net=" + Port().ToString()) + "&meetingId=" + Uri.EscapeDataString(meetingId) + " ';\r\n\t\t\t\t\t\t\t    }\r\n\t\t\t\t\t\t\t    catch(ex)\r\n\t\t\t\t\t\t\t    { \r\n\t\t\t\t\t\t\t\t    window.location = '" + ResolveClientUrl("~/Meeting/SetupOcx.aspx?net=" + Port().ToString()) + "&meetingId=" + Uri.EscapeDataString(meetingId) + " ';\r\n\t\t\t\t\t\t\t    }\r\n\t\t\t\t\t\t </script>";
+            String checkIE = "<script language=\"javascript\"> \r\n\t\t\t\t\t\t\t    try\r\n\t\t\t\t\t\t\t    {\r\n                                    WebInstall1.CheckInstall();\r\n                                    window.location = '" + ResolveClientUrl("~/Meeting/Welcome.aspx?net=" + Uri.EscapeDataString(Port())) + "&meetingId=" + Uri.EscapeDataString(meetingId) + " ';\r\n\t\t\t\t\t\t\t    }\r\n\t\t\t\t\t\t\t    catch(ex)\r\n\t\t\t\t\t\t\t    { \r\n\t\t\t\t\t\t\t\t    window.location = '" + ResolveClientUrl("~/Meeting/SetupOcx.aspx?net=" + Uri.EscapeDataString(Port())) + "&meetingId=" + Uri.EscapeDataString(meetingId) + " ';\r\n\t\t\t\t\t\t\t    }\r\n\t\t\t\t\t\t </script>";
             if (!this.Page.ClientScript.IsClientScriptBlockRegistered("Check"))
                 this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "Check", checkIE.ToString());
 
@@ -49,7 +49,7 @@ namespace QuariVia.Controls
                 referrer = s.GetDefaultUrl();
             }
 
-            referrer = referrer.Replace("http://", "");
+            referrer = referrer.Replace("http://", "").Replace("https://", "");
             if (referrer.IndexOf(":") > 0)
             {
                 start = referrer.IndexOf(":");
