@@ -709,7 +709,7 @@ namespace QuariVia.Controls
                     Response.Cookies.Add(httpCookie4);
 
                     System.Web.HttpCookie httpCookie5 = new System.Web.HttpCookie("proxyPwd");
-                    httpCookie5 .Value = proxyPwd.ToString();
+                    httpCookie5 .Value = null;
                     httpCookie5.Expires = System.DateTime.Now.AddDays(1.0);
                     Response.Cookies.Add(httpCookie5);
                 }
