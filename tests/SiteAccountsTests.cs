@@ -40,7 +40,7 @@ public class SiteAccountsTests
             Assert.Contains("has been sent", site.Post(c + "btnSubmit", c + "txtEmail", u.UserMail));
             string mail = Site.Mails("To: " + u.UserMail)[0];
             string body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Split(mail, "\r?\n\r?\n")[1]));
-            Assert.EndsWith("/Default.aspx", As(u.UserName, Regex.Match(body, ": (\\w{6})").Groups[1].Value).Url.AbsolutePath);
+            Assert.EndsWith("/Default.aspx", As(u.UserName, Regex.Match(body, ": (\\w+)").Groups[1].Value).Url.AbsolutePath);
         }
         finally
         {

@@ -52,7 +52,12 @@ namespace QuariVia.Controls
             else
             {
                 //生成新的密码，存储到数据库
-                string newPassword = System.Guid.NewGuid().ToString().Substring(0, 6);
+                byte[] pwdBytes = new byte[6];
+                using (System.Security.Cryptography.RNGCryptoServiceProvider rng = new System.Security.Cryptography.RNGCryptoServiceProvider())
+                {
+                    rng.GetBytes(pwdBytes);
+                }
+                string newPassword = BitConverter.ToString(pwdBytes).Replace("-", "").ToLower();
                 string str = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(newPassword.ToString(), "MD5");
                 str = str.Substring(0, 32);
 
@@ -60,7 +65,6 @@ namespace QuariVia.Controls
                 string userName, smtpServer, mailSender, password, toMail, mailBody, subject, fromMail, pwdFromMail;
                 BLL.UsersBLL objBll = new BLL.UsersBLL();
                 userName=objBll.GetUserNameByMail(txtEmail.Text.Trim().ToString());
-                objBll.UpdateUserPwd(userName,str);
 
                 //发送消息
                 subject = SuperVComponents.ResourceManager.GetString("ResetPassword", language).ToString();
@@ -111,6 +115,7 @@ namespace QuariVia.Controls
                     try
                     {
                         SuperVComponents.SendMail.SendingEmail(p);
+                        objBll.UpdateUserPwd(userName,str);
                         lblHintInfo.Text = SuperVComponents.ResourceManager.GetString("ResetPasswordOK", language);
                     }
                     catch
