@@ -369,6 +369,18 @@ public class SiteMeetingsTests : IDisposable
         site.Post(m + "btnQuery", m + "txtMeetingName", N + "mine");
         Assert.Contains(N + "mine", site.Post(null, "__EVENTTARGET", m + "lvMeetingsList$ctl01$lbtDetail"));
         Assert.Contains(N + "x@localhost", site.Post(C + "MeetingDetailControl1$btnAttendees"));
+        users.AddUser(N + "p", N + "other", Md5("admin"), 0, N + "p@localhost", "", "", "", 1, "000", 1, 1, 50, 20);
+        try
+        {
+            var other = As(N + "p");
+            other.Get("Meeting/MeetingDetail.aspx?meetingId=" + id + "&backFlag=2");
+            other.Post(C + "MeetingDetailControl1$btnDelete");
+            Assert.NotEqual(2, rooms.GetById(id.ToString()).ChangeFlag);
+        }
+        finally
+        {
+            users.DeleteUser(users.GetByUserName(N + "p").Id);
+        }
         site.Get("Meeting/MyMeetings.aspx");
         site.Post(m + "btnQuery", m + "txtMeetingName", N + "mine");
         site.Post(m + "btnDelete", m + "txtMeetingName", N + "mine", m + "lvMeetingsList$ctl01$CheckBoxSelectAllItems", "on");
@@ -380,7 +392,7 @@ public class SiteMeetingsTests : IDisposable
     {
         const string c = C + "MeetingManageControl1$";
         int live = Meeting("live", DateTime.Now.AddMinutes(-5), 1);
-        Meeting("soon", DateTime.Now.AddHours(1));
+        int soon = Meeting("soon", DateTime.Now.AddHours(1));
         var admin = As("admin");
         admin.Get("Meeting/MeetingManage.aspx");
         Assert.Contains(N + "soon", admin.Post(c + "btnQuery", c + "txtMeetingName", N));
@@ -389,6 +401,9 @@ public class SiteMeetingsTests : IDisposable
         string list = admin.Get("Meeting/InProgressMeetings.aspx");
         Assert.Contains("meetingId=" + live + "&amp;backFlag=1", list);
         Assert.DoesNotContain(N + "soon", list);
+        admin.Get("Meeting/MeetingDetail.aspx?meetingId=" + soon + "&backFlag=1");
+        admin.Post(C + "MeetingDetailControl1$btnDelete");
+        Assert.Equal(2, rooms.GetById(soon.ToString()).ChangeFlag);
     }
 
     [Fact]

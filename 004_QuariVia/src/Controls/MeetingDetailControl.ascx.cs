@@ -132,7 +132,10 @@ namespace QuariVia.Controls
         protected void btnDelete_Click(object sender, EventArgs e)
         {
             BLL.MeetingRoomBLL objBll = new BLL.MeetingRoomBLL();
-            objBll.DeleteMeetingRoom(meetingId);
+            if (Session["UserType"].ToString().Trim() == "0" || objBll.CheckMeetingContractUser(userName, meetingId))
+            {
+                objBll.DeleteMeetingRoom(meetingId);
+            }
             Response.Redirect("MyMeetings.aspx");
         }
 
