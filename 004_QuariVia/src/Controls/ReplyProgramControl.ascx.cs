@@ -159,14 +159,10 @@ namespace QuariVia.Controls
             {
                 return Request.ServerVariables["SERVER_PORT"];
             }
-            string urlRefer = Request.UrlReferrer.ToString();
-            urlRefer = urlRefer.Replace("http://", "");
             string port;
-            if (urlRefer.IndexOf(":") > 0)
+            if (!Request.UrlReferrer.IsDefaultPort)
             {
-                int i = urlRefer.IndexOf(":");
-                int j = urlRefer.IndexOf("/");
-                port = urlRefer.Substring(i + 1, j - i - 1);
+                port = Request.UrlReferrer.Port.ToString();
             }
             else
             {
