@@ -13,7 +13,7 @@ using SuperVComponents;
 namespace QuariVia.Controls
 {
     /// <summary>
-    /// Read-only status of the local server: its name, first IP address, the MCU check result and
+    /// Read-only status of the local server: its name, first IPv4 address, the MCU check result and
     /// the state of four named services.
     /// </summary>
     public class ServicesDetailControl : System.Web.UI.UserControl
@@ -91,9 +91,17 @@ namespace QuariVia.Controls
             //取得服务器IP
             System.Net.IPHostEntry host = new System.Net.IPHostEntry();
             host = System.Net.Dns.GetHostEntry(System.Net.Dns.GetHostName());
-            // AddressList[0] is the first address the resolver returns, which can be an IPv6
-            // address. An empty list throws.
+            // The first IPv4 address the resolver returns is used; with none, AddressList[0] is
+            // used. An empty list throws.
             serverIP = host.AddressList[0].ToString();
+            foreach (System.Net.IPAddress address in host.AddressList)
+            {
+                if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                {
+                    serverIP = address.ToString();
+                    break;
+                }
+            }
             lblServerIPData.Text = serverIP;
 
             CheckServicesState checkServicesState = new CheckServicesState();
