@@ -78,7 +78,7 @@ namespace QuariVia.Controls
                 user = bll.GetSystemUserByUserName(userName);
                 DateTime createTime = user.CreateTime;
 
-                SystemUser systemUser = new SystemUser(txtUserName.Text.ToString().Trim(), null, txtEmail.Text.ToString().Trim(), null, null,
+                SystemUser systemUser = new SystemUser(userName, null, txtEmail.Text.ToString().Trim(), null, null,
                     int.Parse(user.UserType.ToString()), createTime, user.UseTimes, txtPhoneNumber.Text.ToString().Trim(), txtContactAddr.Text.ToString().Trim(),
                     txtDepart.Text.ToString().Trim());
                 
