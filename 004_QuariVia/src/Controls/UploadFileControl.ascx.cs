@@ -51,7 +51,11 @@ namespace QuariVia.Controls
                                               "wma", "wmv", "wav", "mp3", "avi", "rmvb","rm",
                                               "swf", "gif", "png", "flv", "ini", "mpeg", "asf" };
 
-            string[] arrDangerFileExtension = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm" };
+            string[] arrDangerFileExtension = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm",
+                                                "asa", "asax", "ascx", "ashx", "asmx", "axd", "cdx", "cer", "config",
+                                                "cshtml", "vbhtml", "master", "rem", "soap", "svc", "xamlx", "xoml",
+                                                "shtml", "shtm", "stm", "idc", "htr", "cmd", "com", "msi", "ps1",
+                                                "wsf", "hta", "xhtml", "svg" };
             string[] arrMediaExtension = {"wma", "wmv", "wav", "mp3", "avi", "rmvb","rm",
                                           "swf", "flv", "mpeg", "asf"};
 
@@ -73,7 +77,7 @@ namespace QuariVia.Controls
 
                 try
                 {
-                    string physicalFileName = fuUploadFile.FileName.Replace("#", "_").Replace("%", "_").Replace("&", "_").Replace("'", "");
+                    string physicalFileName = fuUploadFile.FileName.Replace("#", "_").Replace("%", "_").Replace("&", "_").Replace("'", "").Replace(":", "_").TrimEnd('.', ' ');
                     string fileExtension = System.IO.Path.GetExtension(physicalFileName).Replace(".", "").ToLower();
 
                     string physicalSaveFileName = Server.MapPath("../UploadFiles/" + meetingId + "/" + userName + "/") + physicalFileName;  
