@@ -284,7 +284,7 @@ namespace QuariVia.Controls
                 MeetingRoom1BLL bll = new MeetingRoom1BLL();
                 MeetingRoom1 model = new MeetingRoom1();
                 model = bll.GetById(meetingId.ToString());
-                lblMeetingThemeData.Text = model.MeetingName;
+                lblMeetingThemeData.Text = System.Web.HttpUtility.HtmlEncode(model.MeetingName);
                 lblMeetingIDData.Text = model.Meetingid;
                 lblBeginTimeData.Text = model.BeginTime.ToString ();
                 lblContinueData.Text = GetDuration(model.BeginTime.ToString(), model.EndTime.ToString());
@@ -312,7 +312,7 @@ namespace QuariVia.Controls
                 MeetingRoomBLL bll = new MeetingRoomBLL();
                 MeetingRoom model = new MeetingRoom();
                 model = bll.GetById(meetingId.ToString());
-                lblMeetingThemeData.Text = model.MeetingName;
+                lblMeetingThemeData.Text = System.Web.HttpUtility.HtmlEncode(model.MeetingName);
                 lblMeetingIDData.Text = model.Meetingid.ToString();
                 lblBeginTimeData.Text = model.BeginTime.ToString();
                 lblContinueData.Text = GetDuration(model.BeginTime.ToString(), model.EndTime.ToString());

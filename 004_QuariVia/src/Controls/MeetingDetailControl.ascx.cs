@@ -41,7 +41,7 @@ namespace QuariVia.Controls
             BLL.MeetingRoomBLL objBll = new BLL.MeetingRoomBLL();
             Model.MeetingRoom objRoom = new Model.MeetingRoom();
             objRoom = objBll.GetById(meetingId.ToString());
-            lblMeetingThemeData.Text = objRoom.MeetingName;
+            lblMeetingThemeData.Text = HttpUtility.HtmlEncode(objRoom.MeetingName);
             lblContractUserData.Text = objRoom.ContractUser;
             lblMeetingIDData.Text = objRoom.Meetingid.ToString();
             lblBeginTimeData.Text = objRoom.BeginTime.ToString();

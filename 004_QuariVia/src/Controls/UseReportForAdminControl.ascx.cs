@@ -177,7 +177,7 @@ namespace QuariVia.Controls
                 int meetingID = mr.Meetingid;
                 tr.Cells.Add(tc_1);
                 TableCell tc_2 = new TableCell();
-                tc_2.Controls.Add(new LiteralControl("&nbsp;" + mr.MeetingName));
+                tc_2.Controls.Add(new LiteralControl("&nbsp;" + HttpUtility.HtmlEncode(mr.MeetingName)));
                 tc_2.ColumnSpan = 2;
                 tr.Cells.Add(tc_2);
                 TableCell tc_3 = new TableCell();

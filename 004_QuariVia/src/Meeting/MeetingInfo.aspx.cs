@@ -48,7 +48,7 @@ namespace QuariVia.Meeting {
             meetingRoom = bll.GetById(meetingId);
 
             if (meetingRoom != null) {
-                lblMeetingName.Text = meetingRoom.MeetingName;
+                lblMeetingName.Text = HttpUtility.HtmlEncode(meetingRoom.MeetingName);
                 lblMeetingTime.Text = DateTime.Parse(meetingRoom.BeginTime.ToString()).ToString("yyyy-MM-dd HH:mm") + " --- " +
                     DateTime.Parse(meetingRoom.EndTime.ToString()).ToString("yyyy-MM-dd HH:mm");
                 lblBrief.Text = meetingRoom.Brief.ToString();

@@ -218,7 +218,7 @@ namespace QuariVia.SuperVMeeting
                 Model.MeetingRoom1 meetingroom = new Model.MeetingRoom1();
                 meetingroom = meetingroomBLL.GetById(meetingId.ToString());
 
-                lblMeetingThemeData.Text = meetingroom.MeetingName;
+                lblMeetingThemeData.Text = HttpUtility.HtmlEncode(meetingroom.MeetingName);
                 lblMeetingIDData.Text = meetingroom.Meetingid;
                 lblBeginTimeData.Text = meetingroom.BeginTime.ToString();
                 lblContinueData.Text = GetDuration(meetingroom.BeginTime.ToString(), meetingroom.EndTime.ToString());
@@ -247,7 +247,7 @@ namespace QuariVia.SuperVMeeting
                 Model.MeetingRoom meetingroom = new Model.MeetingRoom();
                 meetingroom = meetingroomBLL.GetById(meetingId.ToString());
 
-                lblMeetingThemeData.Text = meetingroom.MeetingName;
+                lblMeetingThemeData.Text = HttpUtility.HtmlEncode(meetingroom.MeetingName);
                 lblMeetingIDData.Text = meetingroom.Meetingid.ToString();
                 lblBeginTimeData.Text = meetingroom.BeginTime.ToString();
                 lblContinueData.Text = GetDuration(meetingroom.BeginTime.ToString(), meetingroom.EndTime.ToString());
