@@ -157,6 +157,7 @@ namespace QuariVia.Controls
         protected void btnQuery_Click(object sender, EventArgs e)
         {
             btnBack.Visible = true;
+            this.Pager.SetPageProperties(0, this.Pager.MaximumRows, false);
             BindData(txtMeetingName.Text.Trim().Replace("'", ""));
         }
 

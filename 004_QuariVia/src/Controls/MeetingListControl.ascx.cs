@@ -324,6 +324,7 @@ namespace QuariVia.Controls
         {
             // The date is still passed but is ignored, because a non-empty name selects the theme
             // search.
+            Pager.SetPageProperties(0, Pager.MaximumRows, false);
             BindData(txtMeetingName.Text.Trim().Replace("'", ""), DateTime.Parse(lblDate.Text).ToString("yyyy-MM-dd HH:mm:ss"));
             btnBack.Visible = true;
 

@@ -154,6 +154,7 @@ namespace QuariVia.Controls {
         protected void btnQuery_Click(object sender, EventArgs e) {
             btnBack.Visible = true; //查询后"返回"按钮才能显示
             //调用数据库函数绑定列表
+            Pager.SetPageProperties(0, Pager.MaximumRows, false);
             BindData(txtMeetingName.Text.Trim().Replace("'", ""));
         }
 

@@ -109,6 +109,7 @@ namespace QuariVia.Controls
         protected void btnQuery_Click(object sender, EventArgs e)
         {
             btnBack.Visible = true;
+            Pager.SetPageProperties(0, Pager.MaximumRows, false);
             BindData(txtMeetingName.Text.Trim().Replace("'", ""));
         }
 

@@ -224,6 +224,7 @@ namespace QuariVia.Controls
 
         protected void btnQuery_Click(object sender, EventArgs e)
         {
+            this.Pager.SetPageProperties(0, this.Pager.MaximumRows, false);
             BindData(tvDepartment.SelectedValue, txtUserName.Text.Trim().Replace("'", ""));
             btnBack.Visible = true;
             lblHint.Text = "";
@@ -348,6 +349,7 @@ namespace QuariVia.Controls
         /// </summary>
         protected void tvDepartment_SelectedNodeChanged(object sender, EventArgs e)
         {
+            this.Pager.SetPageProperties(0, this.Pager.MaximumRows, false);
             BindData(tvDepartment.SelectedValue, txtUserName.Text.Trim().Replace("'", ""));
         }
 
