@@ -86,6 +86,9 @@ public class SiteClientPagesTests
             site.Post(null, "__EVENTTARGET", row + "lbt_Delete");
             Assert.DoesNotContain("clip.flv", site.Html);
             Assert.Contains("doc.swf", site.Html);
+            // A type not listed is kept as unknown.
+            site.Get("FilesManagement/FileUpload.aspx" + q);
+            Assert.Contains("notes.csv", site.PostFile("cmd_FileUpload", "FileUpload1", "notes.csv", new byte[] { 97 }));
         }
         finally
         {

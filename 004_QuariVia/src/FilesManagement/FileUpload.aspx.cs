@@ -65,7 +65,9 @@ namespace QuariVia.FilesManagement
                                   "png","flv","ini","mpeg","asf"} ;
 
             //禁止的文件类型
-            string[] prohibitedContentTypes = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm", "ashx", "asmx", "config"};
+            string[] prohibitedContentTypes = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm", "ashx", "asmx", "config",
+                                  "asa", "asax", "ascx", "axd", "cdx", "cer", "cshtml", "vbhtml", "master", "rem", "soap", "svc", "xamlx",
+                                  "xoml", "shtml", "shtm", "stm", "idc", "htr", "cmd", "com", "msi", "ps1", "wsf", "hta", "xhtml", "svg"};
 
             //所有的视频/音频文例类型
             string[] mediaContentTypes = { "wma","wmv","wav","mp3","avi","rmvb","rm","swf","flv","mpeg","asf" } ;
@@ -97,7 +99,7 @@ namespace QuariVia.FilesManagement
                 try
                 {
                     //通过FileUploader控件取得文件名
-                    string fileName = FileUpload1.FileName.Replace("#","_").Replace("%","_").Replace("&","_").Replace("'","");
+                    string fileName = FileUpload1.FileName.Replace("#","_").Replace("%","_").Replace("&","_").Replace("'","").Replace(":", "_").TrimEnd('.', ' ');
                     
                     //获取文件扩展名，判断是否是可允许的文件类型
                     string currentExtension = Path.GetExtension(fileName).Replace(".", "").ToLower() ;
