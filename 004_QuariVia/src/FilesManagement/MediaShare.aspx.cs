@@ -94,7 +94,7 @@ namespace QuariVia.FilesManagement
         protected void cmd_Share_Click(object sender, EventArgs e)
         {
             cmd_Share.Enabled = false;
-            string title = "syncPlay()" + mediaFile;
+            string title = "syncPlay()" + HttpUtility.JavaScriptStringEncode(mediaFile);
             Response.Write("<script>window.document.title='" + title + "';</script>");         
         }
 
