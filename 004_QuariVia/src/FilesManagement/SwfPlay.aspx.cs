@@ -86,7 +86,7 @@ namespace QuariVia.FilesManagement
             {
                 controlFlag = "visibility:hidden";
                 cmd_Back.Visible = false;
-                lbl_Title.Text = sharer + ResourceManager.GetString("MediaSharing", language);
+                lbl_Title.Text = HttpUtility.HtmlEncode(sharer) + ResourceManager.GetString("MediaSharing", language);
                 lbl_Title.Visible = true;
             }
             else
