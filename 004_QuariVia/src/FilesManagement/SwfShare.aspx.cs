@@ -111,7 +111,7 @@ namespace QuariVia.FilesManagement
         protected void cmd_Share_Click(object sender, EventArgs e)
         {
             cmd_Share.Enabled = false;
-            string strq = "syncPlay()" + mediaFile;
+            string strq = "syncPlay()" + HttpUtility.JavaScriptStringEncode(mediaFile);
             Response.Write("<script>window.document.title='" + strq + "';</script>");
         }
 
