@@ -52,6 +52,11 @@ namespace QuariVia.Meeting
             MeetingRoomBLL meetingRoomBLL = new MeetingRoomBLL();
             Model.MeetingRoom ModelMeetingRoom = new Model.MeetingRoom();
             ModelMeetingRoom = meetingRoomBLL.GetById(meetingId.ToString());
+            if (ModelMeetingRoom == null)
+            {
+                return ResourceManager.GetString("WelcomeToMeeting", language) + "\r\n"
+                    + ResourceManager.GetString("MeetingID", language) + ResourceManager.GetString("Colon", language) + meetingId + "\r\n";
+            }
             EncryptAndDecrypt encryptAndDecrypt = new EncryptAndDecrypt();
             strSendText = ResourceManager.GetString("WelcomeToMeeting", language) + "\r\n";
             strSendText = strSendText + ResourceManager.GetString("MeetingID", language) + ResourceManager.GetString("Colon", language) + ModelMeetingRoom.Meetingid + "\r\n";
