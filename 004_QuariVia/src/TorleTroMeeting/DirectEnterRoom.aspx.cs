@@ -184,17 +184,21 @@ namespace QuariVia.TorleTroMeeting
             string script = @"<script language=""javascript"">  
 							try    
 							{
+                                var installed = true;
                                 WebInstall1.ExecuteCmd('" + EncodeJsString(command) + @"');
 							}
 							catch(ex)
 							{
+								installed = false;
 								window.location = '" + EncodeJsString(setupUrl) + @"';
 							}
+                            if (installed) {
                             var start = setInterval('CloseWin();', 2000);
                             clearInterval(start); //执行成功，清除监听
                             window.opener = null; 
                             window.open('', '_self');
                             window.close();
+                            }
 						 </script>";
             if (!this.Page.ClientScript.IsClientScriptBlockRegistered("EnterRoom")) this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "EnterRoom", script.ToString());
         }
