@@ -18,7 +18,7 @@ namespace QuariVia.Vote
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
 			voteid=Request.QueryString["top"];
-			language=Request.QueryString["language"].ToString();
+			language=Request.QueryString["language"];
 			//显示多语言文本
 			this.lbl_VoteEnd.Text=SuperVComponents.ResourceManager.GetString("ManageVote",language);
 			BLL.VotetblBLL vote=new BLL.VotetblBLL();
