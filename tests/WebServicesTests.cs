@@ -151,6 +151,7 @@ public class WebServicesTests
             Assert.Contains("<MeetingTotal>1</MeetingTotal>", Call(s, "GetUserUseReport", "userName", N));
             Assert.Equal("1", Call(s, "GetMeetingroomAttendeesCount", "roomId", id, "dateFrom", from, "dateTo", to));
             Assert.Equal("2", Call(s, "GetMeetingroomOnlineCount", "roomId", id));
+            Assert.Equal("0", Soap(s, "x", "GetMeetingroomOnlineCount", "roomId", id));
         }
         finally
         {

@@ -887,6 +887,9 @@ namespace QuariVia.WebServices
         [SoapHeader("soapHeader", Direction = SoapHeaderDirection.In)]
         public bool GetIfMeetingInProgress(int roomId)
         {
+            if (soapHeader.CheckSoapheader() == false)
+                return false;
+
             MeetingRoomBLL mr = new MeetingRoomBLL();
             MeetingRoom meeting = new MeetingRoom();
 

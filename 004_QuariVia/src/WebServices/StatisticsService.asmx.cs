@@ -299,6 +299,9 @@ namespace QuariVia.WebServices
         [SoapHeader("soapHeader", Direction = SoapHeaderDirection.In)]
         public int GetMeetingroomAttendeesCount(int roomId, string dateFrom, string dateTo)
         {
+            if (soapHeader.CheckSoapheader() == false)
+                return 0;
+
             MeetinglogBLL blGetMeetingLog = new MeetinglogBLL();
             int intAttendeeCount = blGetMeetingLog.GetAttendeeCountByMeetingIdWithDuration(roomId.ToString(),dateFrom,dateTo);
             return intAttendeeCount;
@@ -308,6 +311,9 @@ namespace QuariVia.WebServices
         [SoapHeader("soapHeader", Direction = SoapHeaderDirection.In)]
         public int GetMeetingroomOnlineCount(int roomId)
         {
+            if (soapHeader.CheckSoapheader() == false)
+                return 0;
+
             MeetingRoomBLL bll = new MeetingRoomBLL();
             int intMeetingRoomOnlineCount = bll.GetMeetingRoomOnlineCount(roomId);
             return intMeetingRoomOnlineCount;
