@@ -42,7 +42,7 @@ public class Site
         {
             if (!running && !Answers())
             {
-                Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Dir, "004_QuariVia", "start.sh")) { UseShellExecute = false });
+                Process p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Dir, "QuariVia", "start.sh")) { UseShellExecute = false });
                 p.WaitForExit();
             }
             if (!running)

@@ -57,7 +57,7 @@ public class SiteAdminTests
             site.PostFile("UploadLogoControl1$btnUpload", "UploadLogoControl1$fuUploadLogo", "a.gif", new byte[] { 71, 73, 70, 56, 57, 97 });
             string logo = settings.GetLogo();
             Assert.Contains("src=\"" + logo.Substring(2), site.Get("Default.aspx"));
-            File.Delete(Site.Dir + "/004_QuariVia/src" + logo.Substring(1));
+            File.Delete(Site.Dir + "/QuariVia/src" + logo.Substring(1));
 
             site.Get("Settings/SystemSettings.aspx");
             site.Post(S + "btnSubmit", S + "txtMaxFileSize", "15", S + "txtRootName", "QuariVia", S + "chkResourceDetect", "on");

@@ -93,7 +93,7 @@ public class SiteClientPagesTests
         finally
         {
             Drop(id);
-            Directory.Delete(Path.Combine(Here(), "..", "004_QuariVia", "src", "UploadFiles", id.ToString()), true);
+            Directory.Delete(Path.Combine(Here(), "..", "QuariVia", "src", "UploadFiles", id.ToString()), true);
         }
     }
 

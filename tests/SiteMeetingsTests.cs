@@ -426,7 +426,7 @@ public class SiteMeetingsTests : IDisposable
     {
         const string u = "UploadFileControl1$", f = C + "MeetingFilesControl1$";
         int id = Meeting("files", DateTime.Now.AddHours(1));
-        string dir = Path.Combine(Site.Dir, "004_QuariVia", "src", "UploadFiles", id.ToString()), video = Path.Combine(Path.GetTempPath(), N + ".avi"), real = Path.ChangeExtension(video, ".rm");
+        string dir = Path.Combine(Site.Dir, "QuariVia", "src", "UploadFiles", id.ToString()), video = Path.Combine(Path.GetTempPath(), N + ".avi"), real = Path.ChangeExtension(video, ".rm");
         Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -f lavfi -i testsrc=duration=1:size=64x48:rate=5 -y " + video) { UseShellExecute = false }).WaitForExit();
         // RealMedia is converted by mencoder, the rest by ffmpeg.
         Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -f lavfi -i testsrc=duration=1:size=64x48:rate=5 -f lavfi -i sine=duration=1 -c:v rv10 -c:a ac3 -y " + real) { UseShellExecute = false }).WaitForExit();

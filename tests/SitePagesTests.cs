@@ -51,7 +51,7 @@ public class SitePagesTests
                 .Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             var query = spec.ToDictionary(s => s.Split('?')[0], s => s.Substring(s.Split('?')[0].Length));
             var first = spec.Take(3).Select(s => s.Split('?')[0]).ToList();
-            string src = Path.Combine(Site.Dir, "004_QuariVia", "src") + "/";
+            string src = Path.Combine(Site.Dir, "QuariVia", "src") + "/";
             var site = new Site();
             site.Login("admin", "admin");
             var failed = Directory.GetFiles(src, "*.as?x", SearchOption.AllDirectories).Where(p => !p.EndsWith(".ascx") && !p.Contains("/bin/"))
