@@ -1,98 +1,77 @@
 using System;
 using System.Data;
 using System.Web;
+using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using System.Web.Security;
+using System.Web.UI.WebControls.WebParts;
+using SuperVComponents;
 using BLL;
-using Model;
 
 namespace QuariVia.Controls
 {
     public partial class UpdateUserPwdControl : System.Web.UI.UserControl
     {
-        string language;
-        string userName;
-        string password;
-
+        private string language;
+        private string nodeValuePath;
+        private int userId;
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["UserName"] == null || Session["UserName"].ToString().Trim() == String.Empty
-                || (Session["UserType"].ToString().Trim() != "0" && Session["UserType"].ToString().Trim() != "1"))
+            if (Session["UserName"] == null || Session["UserName"].ToString().Trim() == string.Empty || Session["UserType"].ToString().Trim() != "0")
             {
                 Response.Redirect("~/Login.aspx");
             }
-
-            language = SuperVComponents.Utilities.InitLanguage();
-            userName = Session["UserName"].ToString();
-            //回车提交表单绑定代码
-            this.txtPassword.Focus();
-            SuperVComponents.Utilities.TieButton(this.Page, this.txtPassword, this.btnSubmit);
-            SuperVComponents.Utilities.TieButton(this.Page, this.txtNewPassword, this.btnSubmit);
-            SuperVComponents.Utilities.TieButton(this.Page, this.txtConfirmNewPassword, this.btnSubmit);
-
-            if (!IsPostBack)
+            this.language = Utilities.InitLanguage();
+            userId = int.Parse(Request.QueryString["userId"].ToString());            
+            nodeValuePath = Request.QueryString["nodeValuePath"];
+            txtNewPwd.Focus();
+            Utilities.TieButton(this.Page, txtNewPwd, this.btnSubmit);
+            Utilities.TieButton(this.Page, txtReNewPwd, this.btnSubmit);
+            if (!this.IsPostBack)
             {
-                ShowText(language);
+                ShowText(this.language);
+
+                UsersBLL usersBLL = new UsersBLL();
+                txtName.Text = usersBLL.GetById(userId.ToString()).UserName;
             }
         }
 
         private void ShowText(string userlanguage)
-        {            
-            lblUpdatePassword.Text = SuperVComponents.ResourceManager.GetString("ChangePwd", userlanguage) + userName + SuperVComponents.ResourceManager.GetString("Password", userlanguage);
-            lblPassword.Text = SuperVComponents.ResourceManager.GetString("Password", userlanguage);
-            lblNewPassword.Text = SuperVComponents.ResourceManager.GetString("NewPassword", userlanguage);
-            lblConfirmNewPassword.Text = SuperVComponents.ResourceManager.GetString("ConfirmNewPassword", userlanguage);
-            this.btnSubmit.Text = SuperVComponents.ResourceManager.GetString("Submit", userlanguage);
-            this.btnCancel.Text = SuperVComponents.ResourceManager.GetString("Cancel", userlanguage);
-
-            this.rfvConfirmPassword.ErrorMessage = SuperVComponents.ResourceManager.GetString("NewPasswordNotSame", userlanguage);
-            this.rfvNewPassword.ErrorMessage = SuperVComponents.ResourceManager.GetString("NewPasswordNull", userlanguage);
-            this.csvPassword.ErrorMessage = SuperVComponents.ResourceManager.GetString("OldPasswordNotRight", userlanguage);
+        {
+            lblUserManage.Text = ResourceManager.GetString("UserManage", userlanguage);
+            lblUpdateUserPwd.Text = ResourceManager.GetString("UpdatePwd", userlanguage);
+            lblName.Text = ResourceManager.GetString("Username", userlanguage);
+            lblNewPwd.Text = ResourceManager.GetString("NewPwd", userlanguage);
+            lblReNewPwd.Text = ResourceManager.GetString("ReNewPwd", userlanguage);
+            btnSubmit.Text = ResourceManager.GetString("Submit", userlanguage);
+            btnCancel.Text = ResourceManager.GetString("Cancel", userlanguage);
+            rfvNewPwd.ErrorMessage = ResourceManager.GetString("NullNewPwd", userlanguage);
+            rfvReNewPwd.ErrorMessage = ResourceManager.GetString("NullReNewPwd", userlanguage);
+            cpvPwd.ErrorMessage = ResourceManager.GetString("ErrOldNew", userlanguage);
         }
 
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
-            if (!Page.IsValid)
-            {
-                return;
-            }
-
-            SystemUserBLL bll = new SystemUserBLL();
-
+            string strNewpwd;
+            strNewpwd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtNewPwd.Text.ToString(), "MD5");
+            strNewpwd = strNewpwd.Substring(0, 32);
             try
             {
-                bll.UserChangePassword(userName, txtNewPassword.Text.Trim());
+                UsersBLL usersBLL = new UsersBLL();
+                usersBLL.AdminUpdateUserPwd(this.userId, strNewpwd);
             }
             catch
             {
-                lblHint.Text = SuperVComponents.ResourceManager.GetString("ChangeFail", language);
-
-                txtPassword.Focus();
+                lblHint.Text = ResourceManager.GetString("UpdateFail", this.language);
                 return;
             }
-
-            Response.Redirect("~/Users/User.aspx");
+            Response.Redirect("~/Users/UserManage.aspx?nodeValuePath=" + this.nodeValuePath);
         }
 
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Response.Redirect("~/Users/User.aspx");
-        }
-
-        protected void csvPassword_ServerValidate(object source, ServerValidateEventArgs args)
-        {
-            password = txtPassword.Text.Trim();
-            SystemUserBLL bll = new SystemUserBLL();
-
-            string passwordByDB = bll.GetPasswordByUserName(userName).ToString();
-            passwordByDB = SuperVComponents.Utilities.Decrypt(passwordByDB);
-
-            if (password != passwordByDB)
-            {
-                args.IsValid = false;
-            }
+            Response.Redirect("~/Users/UserManage.aspx?nodeValuePath=" + this.nodeValuePath);
         }
     }
 }
