@@ -6,11 +6,11 @@ using BLL;
 using Model;
 using Xunit;
 
-// Jobs 3, 4, 5, 27, 28 and 30 through the started site (job 29 is in SiteIssue7Tests).
+// Accounts through the started site: password reset, language, own profile, users, contacts and groups (departments are in SiteLinkedPagesTests).
 public class SiteAccountsTests
 {
     private const string P = "ctl00$ContentPlaceHolder1$";
-    private static readonly string N = "a8" + Guid.NewGuid().ToString("N").Substring(0, 6);
+    private static readonly string N = "ac" + Guid.NewGuid().ToString("N").Substring(0, 6);
     private readonly UsersBLL users = new UsersBLL();
 
     // Made as AddUserControl makes users; the password is "pw".

@@ -15,11 +15,11 @@ using Xunit;
 [CollectionDefinition("Settings", DisableParallelization = true)]
 public class SettingsCollection { }
 
-// Jobs 31 to 36, 38, 39 (system administration) through the started site; each test puts the seed values back.
+// System administration through the started site; each test puts the seed values back.
 [Collection("Settings")]
 public class SiteAdminTests
 {
-    private static readonly string N = "a11" + Guid.NewGuid().ToString("N").Substring(0, 6);
+    private static readonly string N = "sa" + Guid.NewGuid().ToString("N").Substring(0, 6);
     private const string S = "ctl00$ContentPlaceHolder1$ServerSettingsControl1$", Mail = "ctl00$ContentPlaceHolder1$EmailServerConfigControl1$";
 
     private static Site Admin()

@@ -8,10 +8,10 @@ using Model;
 using SuperVComponents;
 using Xunit;
 
-// Jobs 21 to 24 and E through the started site: pages the meeting client opens with its values in the query string, and replay.
+// Pages the meeting client opens with its values in the query string, and replay, through the started site.
 public class SiteClientPagesTests
 {
-    private static readonly string N = "i10" + Guid.NewGuid().ToString("N").Substring(0, 6);
+    private static readonly string N = "cp" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
     private static int Meeting()
     {

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 1 and 2 through the started site: log in by name and alias, refusals with their texts, log out, phone login.
+// Logging in through the started site: by name and alias, refusals with their texts, log out, phone login.
 public class SiteLoginTests
 {
     [Fact]

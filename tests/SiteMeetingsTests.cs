@@ -9,14 +9,15 @@ using Model;
 using SuperVComponents;
 using Xunit;
 
-// Jobs 6 to 20, 25, 26 (issue 9) and the meeting forms of issue 6 through the started site, as an organiser the test makes.
+// Meetings through the started site, as an organiser the test makes: lists, entry, templates, the meeting forms,
+// attendees, notices, agenda, files and reports.
 // In the Settings collection: the test room switch and the licence row are site-wide.
 [Collection("Settings")]
 public class SiteMeetingsTests : IDisposable
 {
     private const string IE = "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1)", C = "ctl00$ContentPlaceHolder1$";
     private const string T = C + "SelectMeetingTemplateControl1$lvTemplatesList$ctl01$", U = C + "MeetingUpdateControl1$";
-    private readonly string N = "i9" + Guid.NewGuid().ToString("N").Substring(0, 6), Org, Att;
+    private readonly string N = "mt" + Guid.NewGuid().ToString("N").Substring(0, 6), Org, Att;
     private readonly UsersBLL users = new UsersBLL();
     private readonly MeetingRoomBLL rooms = new MeetingRoomBLL();
 

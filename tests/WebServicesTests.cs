@@ -13,7 +13,7 @@ using Xunit;
 [Collection("Settings")]
 public class WebServicesTests
 {
-    private static readonly string N = "w11" + Guid.NewGuid().ToString("N").Substring(0, 6);
+    private static readonly string N = "ws" + Guid.NewGuid().ToString("N").Substring(0, 6);
     private static readonly Dictionary<string, string> Namespaces = new Dictionary<string, string>();
 
     // Calls a method with name/value argument pairs and returns its result text ("" for an empty answer).

@@ -5,10 +5,10 @@ using BLL;
 using Model;
 using Xunit;
 
-// Issue 7 through the started site: pages that links point at open and do their job.
-public class SiteIssue7Tests
+// Pages that links point at, through the started site: each opens and does its job.
+public class SiteLinkedPagesTests
 {
-    private static readonly string N = "i7" + Guid.NewGuid().ToString("N").Substring(0, 6);
+    private static readonly string N = "lp" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
     private static Site Admin()
     {
