@@ -85,14 +85,14 @@ namespace QuariVia.FilesManagement
 
         private void ShowText(string userlanguage)
         {
-            playButtonText = (string)(ResourceManager.GetString("Play", userlanguage));
-            pauseButtonText = (string)(ResourceManager.GetString("Pause", userlanguage));
-            stopButtonText = (string)(ResourceManager.GetString("FlvStop", userlanguage));
-            ffButtonText = (string)(ResourceManager.GetString("FF", userlanguage));
-            revButtonText = (string)(ResourceManager.GetString("REV", userlanguage));
+            playButtonText = ResourceManager.GetString("Play", userlanguage);
+            pauseButtonText = ResourceManager.GetString("Pause", userlanguage);
+            stopButtonText = ResourceManager.GetString("FlvStop", userlanguage);
+            ffButtonText = ResourceManager.GetString("FF", userlanguage);
+            revButtonText = ResourceManager.GetString("REV", userlanguage);
 
-            cmd_Share.Text = (string)(ResourceManager.GetString("Synchron", userlanguage));
-            cmd_Back.Text = (string)(ResourceManager.GetString("BackToList", userlanguage));
+            cmd_Share.Text = ResourceManager.GetString("Synchron", userlanguage);
+            cmd_Back.Text = ResourceManager.GetString("BackToList", userlanguage);
         }
 
         protected void cmd_Back_Click(object sender, EventArgs e)
