@@ -48,18 +48,18 @@ namespace QuariVia.Controls
 
         private void ShowText(string userlanguage)
         {
-            lblDatabaseManage.Text = (string)ResourceManager.GetString("DatabaseManage", userlanguage);
-            lblHistoryDataClear.Text = (string)ResourceManager.GetString("ClearTitle", userlanguage);
-            lblDataClearHint.Text = (string)ResourceManager.GetString("DateClearHint", userlanguage);
-            lblTo.Text = (string)ResourceManager.GetString("To", userlanguage);
+            lblDatabaseManage.Text = ResourceManager.GetString("DatabaseManage", userlanguage);
+            lblHistoryDataClear.Text = ResourceManager.GetString("ClearTitle", userlanguage);
+            lblDataClearHint.Text = ResourceManager.GetString("DateClearHint", userlanguage);
+            lblTo.Text = ResourceManager.GetString("To", userlanguage);
 
-            btnClear.Text = (string)ResourceManager.GetString("Clear", userlanguage);
+            btnClear.Text = ResourceManager.GetString("Clear", userlanguage);
 
-            rfvDateFrom.ErrorMessage = (string)ResourceManager.GetString("StatFromNull", userlanguage);
-            rfvDateTo.ErrorMessage = (string)ResourceManager.GetString("StatToNull", userlanguage);
-            cvDateFrom.ErrorMessage = (string)ResourceManager.GetString("DateFromErr", userlanguage);
-            cvDateTo.ErrorMessage = (string)ResourceManager.GetString("DateToErr", userlanguage);
-            cpvTime.ErrorMessage = (string)ResourceManager.GetString("FromToError", userlanguage);
+            rfvDateFrom.ErrorMessage = ResourceManager.GetString("StatFromNull", userlanguage);
+            rfvDateTo.ErrorMessage = ResourceManager.GetString("StatToNull", userlanguage);
+            cvDateFrom.ErrorMessage = ResourceManager.GetString("DateFromErr", userlanguage);
+            cvDateTo.ErrorMessage = ResourceManager.GetString("DateToErr", userlanguage);
+            cpvTime.ErrorMessage = ResourceManager.GetString("FromToError", userlanguage);
         }
 
         protected void btnClear_Click(object sender, EventArgs e)
@@ -68,11 +68,11 @@ namespace QuariVia.Controls
             {
                 BLL.MeetingRoomBLL bll = new BLL.MeetingRoomBLL();
                 bll.ClearHistoryData(txtDateFrom.Text.Trim().Replace("'", ""), txtDateTo.Text.Trim().Replace("'", ""));
-                lblMessage.Text = (string)ResourceManager.GetString("ClearComplete", language);
+                lblMessage.Text = ResourceManager.GetString("ClearComplete", language);
             }
             catch 
             {
-                lblMessage.Text = (string)ResourceManager.GetString("ClearFail", language);
+                lblMessage.Text = ResourceManager.GetString("ClearFail", language);
             }
         }
     }

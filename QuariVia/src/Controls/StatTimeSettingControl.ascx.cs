@@ -42,15 +42,15 @@ namespace QuariVia.Controls
 
         private void ShowText(string userlanguage)
         {
-            lblUseReport.Text = (string)ResourceManager.GetString("SyetemUseReport", userlanguage);
-            lblStatTo.Text = (string)ResourceManager.GetString("To", userlanguage);
-            btnGetReport.Text = (string)ResourceManager.GetString("GetReport", userlanguage);
+            lblUseReport.Text = ResourceManager.GetString("SyetemUseReport", userlanguage);
+            lblStatTo.Text = ResourceManager.GetString("To", userlanguage);
+            btnGetReport.Text = ResourceManager.GetString("GetReport", userlanguage);
 
-            rfvStatFrom.ErrorMessage = (string)ResourceManager.GetString("StatFromNull", userlanguage);
-            rfvStatTo.ErrorMessage = (string)ResourceManager.GetString("StatToNull", userlanguage);
-            cvDateFrom.ErrorMessage = (string)ResourceManager.GetString("DateFromErr", userlanguage);
-            cvDateTo.ErrorMessage = (string)ResourceManager.GetString("DateToErr", userlanguage);
-            cpvTime.ErrorMessage = (string)ResourceManager.GetString("FromToError", userlanguage);
+            rfvStatFrom.ErrorMessage = ResourceManager.GetString("StatFromNull", userlanguage);
+            rfvStatTo.ErrorMessage = ResourceManager.GetString("StatToNull", userlanguage);
+            cvDateFrom.ErrorMessage = ResourceManager.GetString("DateFromErr", userlanguage);
+            cvDateTo.ErrorMessage = ResourceManager.GetString("DateToErr", userlanguage);
+            cpvTime.ErrorMessage = ResourceManager.GetString("FromToError", userlanguage);
 
         }
 

@@ -32,7 +32,7 @@ namespace QuariVia.Controls
 
             id = Convert.ToInt32(Request.QueryString["ID"]);
 
-            cmdFlag = (string)Request.QueryString["cmd"];
+            cmdFlag = Request.QueryString["cmd"];
 
             this.Page.Culture = language;
             this.Page.UICulture = language;
