@@ -18,6 +18,12 @@ namespace QuariVia.Controls
         private string language;
         private string userName;
         private int meetingId;
+        // Types refused on upload, here and in FilesManagement/FileUpload.aspx.
+        internal static readonly string[] arrDangerFileExtension = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm",
+                                                                       "asa", "asax", "ascx", "ashx", "asmx", "axd", "cdx", "cer", "config",
+                                                                       "cshtml", "vbhtml", "master", "rem", "soap", "svc", "xamlx", "xoml",
+                                                                       "shtml", "shtm", "stm", "idc", "htr", "cmd", "com", "msi", "ps1",
+                                                                       "wsf", "hta", "xhtml", "svg" };
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -51,11 +57,6 @@ namespace QuariVia.Controls
                                               "wma", "wmv", "wav", "mp3", "avi", "rmvb","rm",
                                               "swf", "gif", "png", "flv", "ini", "mpeg", "asf" };
 
-            string[] arrDangerFileExtension = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm",
-                                                "asa", "asax", "ascx", "ashx", "asmx", "axd", "cdx", "cer", "config",
-                                                "cshtml", "vbhtml", "master", "rem", "soap", "svc", "xamlx", "xoml",
-                                                "shtml", "shtm", "stm", "idc", "htr", "cmd", "com", "msi", "ps1",
-                                                "wsf", "hta", "xhtml", "svg" };
             string[] arrMediaExtension = {"wma", "wmv", "wav", "mp3", "avi", "rmvb","rm",
                                           "swf", "flv", "mpeg", "asf"};
 

@@ -64,11 +64,6 @@ namespace QuariVia.FilesManagement
                                   "txt", "rar","zip","wma","wmv","wav","mp3","avi","rmvb","rm","swf","gif",
                                   "png","flv","ini","mpeg","asf"} ;
 
-            //禁止的文件类型
-            string[] prohibitedContentTypes = { "exe", "vbs", "js", "bat", "dll", "asp", "aspx", "html", "htm", "ashx", "asmx", "config",
-                                  "asa", "asax", "ascx", "axd", "cdx", "cer", "cshtml", "vbhtml", "master", "rem", "soap", "svc", "xamlx",
-                                  "xoml", "shtml", "shtm", "stm", "idc", "htr", "cmd", "com", "msi", "ps1", "wsf", "hta", "xhtml", "svg"};
-
             //所有的视频/音频文例类型
             string[] mediaContentTypes = { "wma","wmv","wav","mp3","avi","rmvb","rm","swf","flv","mpeg","asf" } ;
 
@@ -114,7 +109,7 @@ namespace QuariVia.FilesManagement
                     }
                     
                     //如果是不允许的文件类型，则发出警告
-                    if (InputHandling.StrInArray(currentExtension, prohibitedContentTypes))
+                    if (InputHandling.StrInArray(currentExtension, QuariVia.Controls.UploadFileControl.arrDangerFileExtension))
                     {
                         lbl_Hint.Text = ResourceManager.GetString("CannotUpload", language);
                         return;
