@@ -52,14 +52,13 @@ namespace QuariVia.Meeting
             MeetingRoomBLL meetingRoomBLL = new MeetingRoomBLL();
             Model.MeetingRoom ModelMeetingRoom = new Model.MeetingRoom();
             ModelMeetingRoom = meetingRoomBLL.GetById(meetingId.ToString());
-            if (ModelMeetingRoom == null)
-            {
-                return ResourceManager.GetString("WelcomeToMeeting", language) + "\r\n"
-                    + ResourceManager.GetString("MeetingID", language) + ResourceManager.GetString("Colon", language) + meetingId + "\r\n";
-            }
             EncryptAndDecrypt encryptAndDecrypt = new EncryptAndDecrypt();
             strSendText = ResourceManager.GetString("WelcomeToMeeting", language) + "\r\n";
-            strSendText = strSendText + ResourceManager.GetString("MeetingID", language) + ResourceManager.GetString("Colon", language) + ModelMeetingRoom.Meetingid + "\r\n";
+            strSendText = strSendText + ResourceManager.GetString("MeetingID", language) + ResourceManager.GetString("Colon", language) + meetingId + "\r\n";
+            if (ModelMeetingRoom == null)
+            {
+                return strSendText;
+            }
             strSendText = strSendText + ResourceManager.GetString("MeetingTheme", language) + ResourceManager.GetString("Colon", language) + ModelMeetingRoom.MeetingName + "\r\n";
             strSendText = strSendText + ResourceManager.GetString("MeetingTime", language) + ResourceManager.GetString("Colon", language) + ModelMeetingRoom.BeginTime + "---" + ModelMeetingRoom.EndTime + "\r\n";
             if (meetingRoomBLL.NeedPassword(meetingId))
