@@ -90,6 +90,7 @@ public class SiteLinkedPagesTests
     public void PortalUrlOpensTheEntryPage()
     {
         int id = Meeting(DateTime.Today.AddDays(1));
+        var site = new Site(); // starts the site before the raw SOAP request, unless it answers
         try
         {
             var request = (HttpWebRequest)WebRequest.Create(Site.Root + "WebServices/MeetingService.asmx");
@@ -102,7 +103,7 @@ public class SiteLinkedPagesTests
                     + "<Body><GetMeetingRoomUrl" + ns + "><roomId>" + id + "</roomId><displayName>" + N + "</displayName><directEnter>false</directEnter><throughFirewall>false</throughFirewall></GetMeetingRoomUrl></Body></Envelope>");
             string response = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
             string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].Split('<')[0]);
-            Assert.Contains("ContentPlaceHolder1$btnEnter", new Site().Get(url));
+            Assert.Contains("ContentPlaceHolder1$btnEnter", site.Get(url));
         }
         finally
         {
