@@ -104,6 +104,32 @@ public class SiteLinkedPagesTests
             string response = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
             string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].Split('<')[0]);
             Assert.Contains("ContentPlaceHolder1$btnEnter", site.Get(url));
+
+            // A SOCKS5 proxy password reaches the client's command line, but no cookie keeps it for the form.
+            const string c = "ctl00$ContentPlaceHolder1$";
+            MeetingRoom room = new MeetingRoomBLL().GetById(id.ToString());
+            room.MeetingPwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("rp", "MD5");
+            new MeetingRoomBLL().update(room);
+            site.Post(null, "__EVENTTARGET", c + "chkLoginModel", c + "chkLoginModel", "on");
+            site.Post(null, "__EVENTTARGET", c + "rblLoginModel", c + "chkLoginModel", "on", c + "rblLoginModel", "3");
+            Assert.Contains("-proxypwd " + N + "pp", site.Post(c + "btnEnter", c + "chkLoginModel", "on", c + "rblLoginModel", "3",
+                c + "txtProxyIP", "127.0.0.1", c + "txtProxyPort", "1080", c + "txtProxyUser", "u", c + "txtProxyPwd", N + "pp", c + "txtMeetingPwd", "rp"));
+            Assert.DoesNotContain(N + "pp", site.Get("SuperVMeeting/EnterRoom.aspx?meetingId=" + id + "&throughFirewall=0"));
+
+            // That session enters a password room only through the password form, not the portal's direct entry.
+            site.Get("TorleTroMeeting/DirectEnterRoom.aspx?meetingId=" + id + "&throughFirewall=0");
+            Assert.Equal("/SuperVMeeting/EnterRoom.aspx", site.Url.AbsolutePath);
+
+            // An expired time stamp logs nobody in, by either entry page.
+            string expired = new SuperVComponents.EncryptAndDecrypt().Encrypt(DateTime.Now.AddMinutes(-10).ToString(), "<DesKey>");
+            foreach (string entry in new[] { "MeetingRoom", "DirectMeetingRoom" })
+            {
+                var stranger = new Site();
+                stranger.Get("SuperVMeeting/" + entry + ".aspx?roomId=" + id + "&timeStamp=" + expired + "&userName=" + N + "&throughFirewall=0");
+                Assert.Equal("/TimeOut.aspx", stranger.Url.AbsolutePath);
+                stranger.Get("SuperVMeeting/EnterRoom.aspx?meetingId=" + id + "&throughFirewall=0");
+                Assert.Equal("/TimeOut.aspx", stranger.Url.AbsolutePath);
+            }
         }
         finally
         {

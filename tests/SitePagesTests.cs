@@ -10,7 +10,7 @@ using Xunit;
 public class SitePagesTests
 {
     // Every page and web service opens for the administrator with the query string its callers pass (the client's pages
-    // and the vote pages with theirs); the first three set the session values that others read.
+    // and the vote pages with theirs); the first three set the session values that others read (the portal entry with the time stamp its URL carries).
     [Fact]
     public void EveryPageOpensWithItsQueryString()
     {
@@ -29,7 +29,7 @@ public class SitePagesTests
         var depart = new Depart { Name = n, Detail = "", Parentid = 0, Depthid = "000" + m }; new DepartBLL().add(depart);
         try
         {
-            string[] spec = string.Format(@"Vote/VoteList?meetingID={0}&operator=admin&language=english Meeting/MeetingAdd SuperVMeeting/DirectMeetingRoom?roomId={0}&userName=admin&throughFirewall=0
+            string[] spec = string.Format(@"Vote/VoteList?meetingID={0}&operator=admin&language=english Meeting/MeetingAdd SuperVMeeting/DirectMeetingRoom?roomId={0}&userName=admin&throughFirewall=0&timeStamp={11}
                 Department/AddDepartment?parentId=0&nodeValuePath=0 Department/UpdateDepartment?nodeValuePath=0&id={1} Users/AddUser?departId=0&nodeValuePath=000
                 Users/UpdateUser?nodeValuePath=000&userId={2} Users/UpdateUserPwd?nodeValuePath=000&userId={2} Users/UpdateContact?backFlag=1&contactId={3} Users/UpdateGroup?groupId={4}
                 FilesManagement/FileUpload?{5} FilesManagement/FilesList?{5} FilesManagement/FilesManage?{5} FilesManagement/MyFiles?{5} FilesManagement/MediaShare?{5}&mediaFile=a.flv

@@ -22,13 +22,13 @@ namespace QuariVia.SuperVMeeting
             meetingId = Request["roomId"];
             throughFirewall = int.Parse(Request["throughFirewall"].ToString());
             userName = Server.UrlDecode(userName);
-           
-            Session["UserId"] = userName;
-            Session["DirectFlag"] = "Direct";
-            Session["UserPwd"] = "1";
 
-            if (userName != string.Empty && userName != null && meetingId != string.Empty && meetingId != null)
+            if (userName != string.Empty && userName != null && meetingId != string.Empty && meetingId != null && MeetingRoom.CheckTimeStamp(Request["timeStamp"]))
             {
+                Session["UserId"] = userName;
+                Session["DirectFlag"] = "Direct";
+                Session["UserPwd"] = "1";
+                Session["DirectRoomId"] = meetingId;
                 Server.Transfer("~/TorleTroMeeting/DirectEnterRoom.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
             }
             else

@@ -659,7 +659,7 @@ namespace QuariVia.SuperVMeeting
                     Response.Cookies.Add(cookieProxyUser);
 
                     HttpCookie cookieProxyPwd = new HttpCookie("proxyPwd");
-                    cookieProxyPwd.Value = pwd.ToString();
+                    cookieProxyPwd.Value = null;
                     cookieProxyPwd.Expires = System.DateTime.Now.AddDays(1);
                     Response.Cookies.Add(cookieProxyPwd);
                 }

@@ -22,13 +22,13 @@ namespace QuariVia.SuperVMeeting
             timeStamp = Request["timeStamp"];
 
             userName = Server.UrlDecode(userName);
-            //将用户名写入session供其它页面使用
-            Session["UserId"] = userName;
-            Session["DirectFlag"] = "NoDirect";
-            Session["UserPwd"] = "1";
             //判断地址栏中是否有用户名和会议名，且时间戳未过期
             if (userName != string.Empty && userName != null && meetingId != string.Empty && meetingId != null && CheckTimeStamp(timeStamp))
             {
+                //将用户名写入session供其它页面使用
+                Session["UserId"] = userName;
+                Session["DirectFlag"] = "NoDirect";
+                Session["UserPwd"] = "1";
                 Server.Transfer("EnterRoom.aspx?meetingId=" + meetingId + "&throughFirewall=" + throughFirewall);
             }
             else
@@ -37,7 +37,7 @@ namespace QuariVia.SuperVMeeting
             }
         }
 
-        protected bool CheckTimeStamp(string timeStamp)
+        internal static bool CheckTimeStamp(string timeStamp)
         {
             EncryptAndDecrypt myEncryptAndDecrypt = new EncryptAndDecrypt();
             // 解密URL生成时间戳

@@ -107,6 +107,11 @@ namespace QuariVia.TorleTroMeeting
                 registeredOnly = meetingRoomBLL.RegisteredOnly(int.Parse(meetingId));
                 testMeetingFlag = meetingRoomBLL.IfTestMeetingRoom(int.Parse(meetingId));
             }
+            //门户直接进入的会议室以外，需要密码的会议室转到输入密码的页面
+            if (needPassword && !meetingId.Equals(Session["DirectRoomId"]))
+            {
+                Response.Redirect("~/SuperVMeeting/EnterRoom.aspx?meetingId=" + HttpUtility.UrlEncode(meetingId) + "&throughFirewall=" + this.throughFirewall);
+            }
             if (layoutType == 2)
             {
                 meetingId = meetingId + "JLROOM";
