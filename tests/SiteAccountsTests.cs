@@ -190,6 +190,9 @@ public class SiteAccountsTests
             site.Post(a + "btnSubmit", a + "txtName", N, a + "lvContactList$ctl01$CheckBoxSelectAllItems", "on");
             int group = ((Groups)groups.GetByContractUser(u.UserName, "")[0]).Groupid;
             Assert.True(members.InGroup(contact, group));
+            var admin = As("admin", "admin"); // another user's group is not opened
+            Assert.DoesNotContain(N, admin.Get("Users/UpdateGroup.aspx?groupId=" + group));
+            Assert.Equal("/Users/Group.aspx", admin.Url.AbsolutePath);
             site.Post(g + "btnEdit", g + "lvGroupList$ctl01$CheckBoxSelectAllItems", "on");
             site.Post(null, "__EVENTTARGET", e + "lvContactList$ctl01$lbtName");
             site.Post(P + "UpdateContactControl1$btnCancel");

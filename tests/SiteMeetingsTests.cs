@@ -420,6 +420,10 @@ public class SiteMeetingsTests : IDisposable
         Assert.Contains(N + " R&amp;D &lt;plan&gt;</textarea>", popup.Get("Meeting/UpdateAgenda.aspx?meetingId=" + id));
         popup.Post(e + "btnSubmit", e + "txtAgenda", N + " second");
         Assert.Contains(N + " second", Shut(page, C + "AgendaControl1$ibtShut"));
+        var other = As("admin"); // not the meeting's organiser
+        other.Get("Meeting/UpdateAgenda.aspx?meetingId=" + id);
+        other.Post(e + "btnSubmit", e + "txtAgenda", N + " other");
+        Assert.Equal(N + " second", new AgendaBLL().GetByMeetingId(id).AgendaContent);
     }
 
     [Fact]

@@ -65,6 +65,13 @@ namespace QuariVia.Controls
         /// <param name="e"></param>
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
+            //只有会议创建人可以在会议结束前编辑议程
+            BLL.MeetingRoomBLL meetingRoomBll = new BLL.MeetingRoomBLL();
+            if (!(meetingRoomBll.CheckMeetingContractUser(userName, meetingId) && meetingRoomBll.CheckIfMeetingEnd(meetingId)))
+            {
+                lblHint.Text = ResourceManager.GetString("AddFail", language);
+                return;
+            }
             try
             {
                 BLL.AgendaBLL agendaBll = new BLL.AgendaBLL();

@@ -31,6 +31,12 @@ namespace QuariVia.Controls
 
             groupId = int.Parse(Request.QueryString["groupId"].ToString());
 
+            //只能修改自己的组
+            if (new GroupsBLL().GetById(groupId.ToString()).ContractUser != userName)
+            {
+                Response.Redirect("Group.aspx");
+            }
+
             txtName.Focus();
 
             Utilities.TieButton(this.Page, txtName, btnSubmit);
