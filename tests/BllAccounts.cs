@@ -74,5 +74,14 @@ public class BllAccounts
         Assert.Empty(book.GetByContractUser("admin", "Ann " + unique));
         book.ExecuteSQLDeleteContact(((AddressBook)found[0]).Id);
         Assert.Empty(book.GetByContractUser(owner, ""));
+
+        // The group just added is the owner's newest, even when another user adds one right after.
+        GroupsBLL groups = new GroupsBLL();
+        groups.AddGroup("g" + unique, "", owner);
+        groups.AddGroup("g" + unique, "", "admin");
+        int own = groups.GetTopGroupID(owner), other = groups.GetTopGroupID("admin");
+        groups.ExecuteSQLDeleteGroup(own);
+        groups.ExecuteSQLDeleteGroup(other);
+        Assert.NotEqual(other, own);
     }
 }

@@ -49,12 +49,12 @@ namespace BLL
         }
 
         /// <summary>
-        /// Returns the highest GroupID over all users (the group just added); an empty table makes
-        /// GetTop return null and this line throw.
+        /// Returns the highest GroupID of this user (the group just added); a user without groups
+        /// makes GetTop return null and this line throw.
         /// </summary>
-        public int GetTopGroupID()
+        public int GetTopGroupID(string userName)
         {
-            return this.dal.GetTop(null, "order by GroupID desc").Groupid;
+            return this.dal.GetTop("ContractUser = '" + Escape(userName) + "'", "order by GroupID desc").Groupid;
         }
 
         public void ExecuteSQLDeleteGroup(int groupId)

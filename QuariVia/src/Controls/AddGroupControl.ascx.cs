@@ -107,7 +107,7 @@ namespace QuariVia.Controls
             try
             {
                 groupBll.AddGroup(txtName.Text.Trim(), txtNotes.Text.Trim(), userName);
-                newGroupId = groupBll.GetTopGroupID();
+                newGroupId = groupBll.GetTopGroupID(userName);
             }
             catch
             {

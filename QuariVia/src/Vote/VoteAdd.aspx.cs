@@ -222,7 +222,7 @@ namespace QuariVia.Vote
             try
             {
                 votetblBLL.add(votetblModel);
-                votetblModel = votetblBLL.GetTop(null, "order by voteID desc");
+                votetblModel = (Votetbl)votetblBLL.GetVoteList(meetingid)[0];
                 if (votetblModel != null)
                 {
                     voteidTemp = votetblModel.Voteid.ToString();
