@@ -20,6 +20,12 @@ public class BllMeetings
             files.add(new Files { Meetingid = id, UserName = "admin", FileName = "a.txt", FileLength = "1", UploadTime = start, FileType = "txt" });
             files.UpdateCoverFile(id, "admin", "a.txt", "9");
             Assert.Equal(DateTime.Today, files.GetByMeetingId(id.ToString()).UploadTime.Value.Date);
+            // A user granted one restricted file sees that one, not the meeting's other restricted files.
+            files.add(new Files { Meetingid = id, UserName = "admin", FileName = "b.txt", FileLength = "1", UploadTime = start, FileType = "txt" });
+            files.add(new Files { Meetingid = id, UserName = "admin", FileName = "c.txt", FileLength = "1", UploadTime = start, FileType = "txt" });
+            int granted = ((Files)files.GetAll("MeetingID = " + id + " and FileName = 'b.txt'", null)[0]).Id;
+            new DAL.FilesDAL().ExecuteNonQuery("insert into FileUser (MeetingID, FileID, UserID) values (" + id + ", " + granted + ", 'u" + id + "')");
+            Assert.Equal(new[] { "b.txt" }, files.GetFilesListForUsers(id, "u" + id).Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => (string)r["FileName"]));
             CongauthBLL servers = new CongauthBLL();
             servers.AddSecondaryServerForMeetingroom(id, "node");
             servers.ExecuteSQLDeleteSecondaryServer(id.ToString(), "node");
@@ -36,6 +42,7 @@ public class BllMeetings
         finally
         {
             rooms.delete(id);
+            new DAL.FilesDAL().ExecuteNonQuery("delete from FileUser where MeetingID = " + id);
         }
     }
 

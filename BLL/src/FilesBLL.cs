@@ -120,10 +120,9 @@ namespace BLL
         /// <returns></returns>
         public DataSet GetFilesListForUsers(int meetingID, string userName)
         {
-            // A file is listed when EveryOne is 1, or when the user appears in FileUser for the
-            // same meeting; the subquery matches on meeting only, not on the file's ID.
+            // A file is listed when EveryOne is 1, or when the user appears in FileUser for that file.
             string sql = "select A.* from Files A where A.MeetingID = " + meetingID +
-                " and (A.EveryOne = 1 or ( '" + EscapeSql(userName) + "' in (select UserID from FileUser B where A.MeetingID = B.MeetingID))) order by ID desc";
+                " and (A.EveryOne = 1 or ( '" + EscapeSql(userName) + "' in (select UserID from FileUser B where A.MeetingID = B.MeetingID and B.FileID = A.ID))) order by ID desc";
 
             //取出来的结果是ID,MeetingID,UserName,FileName,FileLength,UploadTime,FileType,EveryOne
             IList list = dal.ExecuteSQLGetList(sql);
