@@ -70,7 +70,7 @@ public class WebServicesTests
     {
         const string m = "MeetingService";
         object[] rest = { "adminPwd", "a1", "roomPwd", "r1", "visitorPwd", "v1", "needPwd", "true", "publicMeeting", "true",
-            "startTime", DateTime.Now.AddHours(1).ToString("s"), "endTime", DateTime.Now.AddHours(3).ToString("s"), "attendeesCount", 5 };
+            "startTime", DateTime.Now.ToString("s"), "endTime", DateTime.Now.AddHours(2).ToString("s"), "attendeesCount", 5 };
         object[] video = { "netBand", 512, "videoType", 2, "videoCount", 4 };
         var rooms = new MeetingRoomBLL();
         int id = int.Parse(Call(m, "AddMeeting", new object[] { "meetingTheme", N }.Concat(rest).ToArray()));
