@@ -66,7 +66,9 @@ public class SiteAdminTests
             site.Post(S + "btnSubmitTestRoomSettings", S + "chkStartUse", "on", S + "ddlAttendeeCount", "7", S + "ddlContinue", "15");
             Assert.Contains("selected=\"selected\" value=\"7\"", site.Html);
             Assert.Matches("lblTestRoomState\">[^<]*7<br>", site.Get("Meeting/TestMeeting.aspx"));
-            Assert.Contains(N + "/SuperVMeeting/MeetingRoom.aspx?roomId=" + rooms.GetTestRoomID(), WebServicesTests.Soap("MeetingService", "admin", "GetTestMeetingRoomUrl", "displayName", N, "directEnter", "false", "throughFirewall", "false"));
+            string testRoomUrl = WebServicesTests.Soap("MeetingService", "admin", "GetTestMeetingRoomUrl", "displayName", "R&D " + N, "directEnter", "false", "throughFirewall", "false");
+            Assert.Contains(N + "/SuperVMeeting/MeetingRoom.aspx?roomId=" + rooms.GetTestRoomID(), testRoomUrl);
+            Assert.EndsWith("&userName=R%26D+" + N + "&throughFirewall=0", testRoomUrl);
 
             site.Get("Settings/SystemSettings.aspx");
             site.Post(null, "__EVENTTARGET", S + "chkUseTwoCard", S + "chkUseTwoCard", "on");

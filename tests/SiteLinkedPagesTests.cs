@@ -100,7 +100,7 @@ public class SiteLinkedPagesTests
             const string ns = " xmlns=\"http://meetings.example/\"";
             using (var w = new StreamWriter(request.GetRequestStream()))
                 w.Write("<Envelope xmlns=\"http://schemas.xmlsoap.org/soap/envelope/\"><Header><SuperVSoapheader" + ns + "><username>admin</username><password>admin</password></SuperVSoapheader></Header>"
-                    + "<Body><GetMeetingRoomUrl" + ns + "><roomId>" + id + "</roomId><displayName>" + N + "</displayName><directEnter>false</directEnter><throughFirewall>false</throughFirewall></GetMeetingRoomUrl></Body></Envelope>");
+                    + "<Body><GetMeetingRoomUrl" + ns + "><roomId>" + id + "</roomId><displayName>R&amp;D 张 " + N + "</displayName><directEnter>false</directEnter><throughFirewall>false</throughFirewall></GetMeetingRoomUrl></Body></Envelope>");
             string response = new StreamReader(request.GetResponse().GetResponseStream()).ReadToEnd();
             string url = WebUtility.HtmlDecode(response.Split(new[] { "Result>" }, StringSplitOptions.None)[1].Split('<')[0]);
             Assert.Contains("ContentPlaceHolder1$btnEnter", site.Get(url));
@@ -114,6 +114,7 @@ public class SiteLinkedPagesTests
             site.Post(null, "__EVENTTARGET", c + "rblLoginModel", c + "chkLoginModel", "on", c + "rblLoginModel", "3");
             Assert.Contains("-proxypwd " + N + "pp", site.Post(c + "btnEnter", c + "chkLoginModel", "on", c + "rblLoginModel", "3",
                 c + "txtProxyIP", "127.0.0.1", c + "txtProxyPort", "1080", c + "txtProxyUser", "u", c + "txtProxyPwd", N + "pp", c + "txtMeetingPwd", "rp"));
+            Assert.Contains("D 张 " + N + "  -userpass", site.Html); // the whole display name that the portal gave, "R&D 张 ..."
             Assert.DoesNotContain(N + "pp", site.Get("SuperVMeeting/EnterRoom.aspx?meetingId=" + id + "&throughFirewall=0"));
 
             // That session enters a password room only through the password form, not the portal's direct entry.

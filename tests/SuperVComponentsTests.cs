@@ -52,7 +52,7 @@ public class SuperVComponentsTests
     [Fact]
     public void EncryptedTimeStampIsUrlSafeAndDecrypts()
     {
-        // MeetingService.GetMeetingRoomUrl puts it unencoded in a query string; MeetingRoom.aspx decrypts it
+        // MeetingService.GetMeetingRoomUrl puts it in a query string; MeetingRoom.aspx decrypts it
         EncryptAndDecrypt des = new EncryptAndDecrypt();
         for (int i = 0; i < 60; i++)
         {

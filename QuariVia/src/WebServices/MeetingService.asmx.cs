@@ -626,7 +626,7 @@ namespace QuariVia.WebServices
                 {
                     isFireWall = 0;
                 }
-                meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
+                meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + HttpUtility.UrlEncode(time) + "&userName=" + HttpUtility.UrlEncode(displayName)
                     + "&throughFirewall=" + isFireWall;
                 return meetingRoomUrl;
             }
@@ -670,7 +670,7 @@ namespace QuariVia.WebServices
                 if (mr.CheckTestMeeting() && sp.GetStartUseTestRoom())
                 {
                     roomId = mr.GetTestRoomID();
-                    meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + time + "&userName=" + displayName
+                    meetingRoomUrl = meetingRoomUrl + "SuperVMeeting/" + enterWhere + "?roomId=" + roomId + "&timeStamp=" + HttpUtility.UrlEncode(time) + "&userName=" + HttpUtility.UrlEncode(displayName)
                     + "&throughFirewall=" + isFireWall;
                 }
                 else
