@@ -729,7 +729,7 @@ namespace QuariVia.Controls
            string setupUrl = "SetupOcx.aspx?meetingId=" + System.Web.HttpUtility.UrlEncode(meetingId) + "&net=" + System.Web.HttpUtility.UrlEncode(urlPort);
            string welcomeUrl = "WelcomeToMeeting.aspx?meetingId=" + System.Web.HttpUtility.UrlEncode(meetingId);
            string ramBox =
-            "<script language=\"javascript\">  \r\n\t\t\t\t\t\t\ttry    \r\n\t\t\t\t\t\t\t{\r\n                                WebInstall1.ExecuteCmd('" + JsString(clientCmd) + "');\r\n\t\t\t\t\t\t\t}\r\n\t\t\t\t\t\t\tcatch(ex)\r\n\t\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\t\twindow.location = " + "'" + JsString(setupUrl) + "';" + "\r\n\t\t\t\t\t\t\t}\r\n                            window.location = '" + JsString(welcomeUrl) + "';\r\n\t\t\t\t\t\t </script>";
+            "<script language=\"javascript\">  \r\n\t\t\t\t\t\t\ttry    \r\n\t\t\t\t\t\t\t{\r\n                                var installed = true;\r\n                                WebInstall1.ExecuteCmd('" + JsString(clientCmd) + "');\r\n\t\t\t\t\t\t\t}\r\n\t\t\t\t\t\t\tcatch(ex)\r\n\t\t\t\t\t\t\t{\r\n\t\t\t\t\t\t\t\tinstalled = false;\r\n\t\t\t\t\t\t\t\twindow.location = " + "'" + JsString(setupUrl) + "';" + "\r\n\t\t\t\t\t\t\t}\r\n                            if (installed) window.location = '" + JsString(welcomeUrl) + "';\r\n\t\t\t\t\t\t </script>";
             if (!this.Page.ClientScript.IsClientScriptBlockRegistered("EnterRoom")) this.Page.ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "EnterRoom", ramBox.ToString());
         }
 

@@ -669,17 +669,21 @@ namespace QuariVia.SuperVMeeting
             String s = @"<script language=""javascript"">  
 							try    
 							{
+                                var installed = true;
                                 WebInstall1.ExecuteCmd(' -ip " + HttpUtility.JavaScriptStringEncode(Request.ServerVariables["SERVER_NAME"]) + " -port " + HttpUtility.JavaScriptStringEncode(war) + " " + " -user " + HttpUtility.JavaScriptStringEncode(userName) + " " + " -userpass  " + HttpUtility.JavaScriptStringEncode(userPass) + "  -meetid " + HttpUtility.JavaScriptStringEncode(meetingId) + "  -meetpass " + HttpUtility.JavaScriptStringEncode(enteredPwd) + " -meetname " + HttpUtility.JavaScriptStringEncode(meetName) + "  -http " + loginModel + " -language " + lang + " -usertype " + usertType + " -roomtype " + roomType + " -h323 " + h323 + " -IM " + iM + " -proxyip " + HttpUtility.JavaScriptStringEncode(ip) + " -proxyport " + HttpUtility.JavaScriptStringEncode(port) + " -proxyuser " + HttpUtility.JavaScriptStringEncode(user) + " -proxypwd " + HttpUtility.JavaScriptStringEncode(pwd) + " -layout " + layout + " -version " + version + " -maxvideocount " + maxVideoCount + " -continueTime " + continueTime + " -throughPort " + GetThroughPort() + " -audioTcp " + audioTcp + " -videoTcp " + videoTcp + @" ');  
 							}
 							catch(ex)
 							{
+								installed = false;
 								window.location = 'SetupOcx.aspx?meetingId=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(meetingId)) + "&throughFirewall=" + throughFirewall + @"';
 							}
+                            if (installed) {
                             var start = setInterval('CloseWin();', 2000);
                             clearInterval(start); //执行成功，清除监听
                             window.opener = null; 
                             window.open('', '_self');
                             window.close();
+                            }
 						 </script>";
 
             if (!this.Page.ClientScript.IsClientScriptBlockRegistered("EnterRoom"))
